@@ -1,0 +1,59 @@
+using System;
+using System.Windows.Forms;
+
+using Da = Agilent.B1500.Test.Methods.ServiceInterface.IDatumAssignment;
+using Eods = Agilent.B1500.Test.Methods.ServiceInterface.IExternalOutputDefinition;
+
+namespace Agilent.B1500.GuiModels.Applications
+{
+    public class DatumAssignmentSetupFormEditor : InterOpModels.SingleAutoRefHolder, IItemizing, IMessaging
+    {
+        private DatumAssignmentSetupForm form;
+        private DatumAssignmentCollectionEditController datumAssignController;
+        private Eods abs;
+
+        public DatumAssignmentSetupFormEditor(Eods abs, Form owner) : base(abs)
+        {
+            if (abs == null || owner == null) throw new ArgumentNullException();
+
+            this.abs = abs;
+
+            form = new DatumAssignmentSetupForm();
+            form.Owner = owner;
+
+            datumAssignController = new DatumAssignmentCollectionEditController(abs.Assignments, form.ExternalVarSetupUI);
+        }
+
+        public void Refresh(Eods abs)
+        {
+            RenewAutoRef(this.abs = abs);
+            datumAssignController.Synchronize(abs.Assignments);
+        }
+
+        public void ShowForm()
+        {
+            form.ShowDialog();
+        }
+
+        public void SetItemizer(IItemizer itemizer)
+        {
+            datumAssignController.SetItemizer(itemizer);
+        }
+
+        public void SetMessenger(IMessenger messenger)
+        {
+            datumAssignController.SetMessenger(messenger);
+        }
+
+        public void LockCurrentSetup()
+        {
+            datumAssignController.LockCurrentSetup();
+        }
+
+        public void UnlockCurrentSetup()
+        {
+            datumAssignController.UnlockCurrentSetup();
+        }
+
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+
+using WinFormSys = System.Windows.Forms;
+using IOSys = System.IO;
+
+namespace Agilent.B1500.GuiModels.Applications
+{
+    public class HelpViewer
+    {
+        private static readonly string rootPath = System.Environment.GetEnvironmentVariable("SYSTEMROOT");
+        private static readonly string commandPathName = IOSys.Path.Combine(rootPath, "hh.exe");
+
+        private static WinFormSys.Form parentForm;
+        private static OnlineHelpProvider providr;
+
+        public static void SetParentForm(WinFormSys.Form form)
+        {
+            parentForm = form;
+            providr = new OnlineHelpProvider();
+        }
+
+        public static void ShowMainHelp()
+        {
+            string path = providr.HelpFilePath;
+
+            if (IOSys.File.Exists(path))
+            {
+                ShowMainHelp(path);
+                return;
+            }
+
+            throw new IOSys.FileNotFoundException();
+        }
+
+        private static void ShowMainHelp(string path)
+        {
+            if (parentForm != null)
+            {
+                WinFormSys.Help.ShowHelp(parentForm, path);
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(commandPathName, path);
+            }
+        }
+    }
+}

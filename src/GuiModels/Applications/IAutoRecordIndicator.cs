@@ -1,0 +1,7 @@
+namespace Agilent.B1500.GuiModels.Applications
+{
+    public interface IAutoRecordIndicator
+    {
+        bool Applied { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Agilent.B1500.GuiModels.Applications
+{
+    public interface IWorkspaceIndicator
+    {
+        string WorkspaceName { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using Agilent.B1500.GuiModels.Composition;
+
+namespace Agilent.B1500.GuiModels.Applications
+{
+    public interface IListDisplayParamEditorUIManipulator : IParamEditorUIManipulator
+    {
+        string ParamName { get; set; }
+    }
+}
