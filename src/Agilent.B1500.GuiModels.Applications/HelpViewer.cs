@@ -7,7 +7,7 @@ namespace Agilent.B1500.GuiModels.Applications
 {
     public class HelpViewer
     {
-        private static readonly string rootPath = System.Environment.GetEnvironmentVariable("SYSTEMROOT");
+        private static readonly string rootPath = System.Environment.GetEnvironmentVariable("SYSTEMROOT") ?? string.Empty;
         private static readonly string commandPathName = IOSys.Path.Combine(rootPath, "hh.exe");
 
         private static WinFormSys.Form parentForm;

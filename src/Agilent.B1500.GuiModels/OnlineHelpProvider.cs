@@ -1,9 +1,11 @@
+using System;
 using System.IO;
 
 namespace Agilent.B1500.GuiModels
 {
 	/// <summary>
-	/// Names the help page shipped with this library: Help/GuiModels.html beside the assembly.
+	/// Names the help page shipped with this library: Help/GuiModels.html beside the assembly
+	/// (its code base: where it was loaded from, also when the loader runs a shadow copy).
 	/// </summary>
 	public class OnlineHelpProvider
 	{
@@ -11,7 +13,8 @@ namespace Agilent.B1500.GuiModels
 		{
 			get
 			{
-				string directory = Path.GetDirectoryName(typeof(OnlineHelpProvider).Assembly.Location);
+				string assemblyPath = new Uri(typeof(OnlineHelpProvider).Assembly.CodeBase).LocalPath;
+				string directory = Path.GetDirectoryName(assemblyPath);
 				return Path.Combine(Path.Combine(directory, "Help"), "GuiModels.html");
 			}
 		}
