@@ -1,3 +1,5 @@
+using Agilent.B1500.DataModels;
+
 namespace Agilent.B1500.GuiModels
 {
 	/// <summary>
@@ -5,6 +7,7 @@ namespace Agilent.B1500.GuiModels
 	/// </summary>
 	public interface IItemizer
 	{
+		string Itemize(IDescriptor descriptor);
 	}
 
 	public interface IItemizing

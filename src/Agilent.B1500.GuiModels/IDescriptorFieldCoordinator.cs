@@ -1,0 +1,7 @@
+namespace Agilent.B1500.GuiModels
+{
+	public interface IDescriptorFieldCoordinator : ITextFieldCoordinator
+	{
+		IDescriptorProxy Proxy { get; set; }
+	}
+}
