@@ -6,7 +6,7 @@ namespace Agilent.B1500.GuiModels
 	/// <summary>
 	/// A descriptor proxy over the model's accessor methods (the script ones may be null: no script).
 	/// </summary>
-	public class DescriptorProxy : IDescriptorProxy, IDescriptorProxyManip
+	public class DescriptorProxy : ScriptableProxy, IDescriptorProxy, IDescriptorProxyManip
 	{
 		public delegate void SetValueMethod(IDescriptor value);
 		public delegate IDescriptor GetValueMethod();
@@ -16,18 +16,13 @@ namespace Agilent.B1500.GuiModels
 
 		private readonly SetValueMethod setValue;
 		private readonly GetValueMethod getValue;
-		private readonly SetScriptMethod setScript;
-		private readonly GetScriptMethod getScript;
 		private readonly EnumeratingMethod enumerate;
 
-		public event EventHandler ValueChangeAsserted;
-
 		public DescriptorProxy(SetValueMethod setValue, GetValueMethod getValue, SetScriptMethod setScript, GetScriptMethod getScript, EnumeratingMethod enumerate)
+			: base(setScript == null ? null : new Action<string>(setScript), getScript == null ? null : new Func<string>(getScript))
 		{
 			this.setValue = setValue;
 			this.getValue = getValue;
-			this.setScript = setScript;
-			this.getScript = getScript;
 			this.enumerate = enumerate;
 		}
 
@@ -44,29 +39,6 @@ namespace Agilent.B1500.GuiModels
 		public IDescriptorSet GetCandidates()
 		{
 			return enumerate();
-		}
-
-		public bool AcceptsScript
-		{
-			get { return setScript != null; }
-		}
-
-		public string GetScript()
-		{
-			return getScript == null ? null : getScript();
-		}
-
-		public void SetScript(string script)
-		{
-			setScript(script);
-		}
-
-		public void AssertValueChange()
-		{
-			if (ValueChangeAsserted != null)
-			{
-				ValueChangeAsserted(this, EventArgs.Empty);
-			}
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using Agilent.B1500.DataModels;
 
 namespace Agilent.B1500.GuiModels
@@ -6,17 +5,10 @@ namespace Agilent.B1500.GuiModels
 	/// <summary>
 	/// A descriptor of the model as a field edits it: the value, its candidates and, where the model takes one, a script.
 	/// </summary>
-	public interface IDescriptorProxy
+	public interface IDescriptorProxy : IScriptableProxy
 	{
 		IDescriptor GetValue();
 		void SetValue(IDescriptor value);
 		IDescriptorSet GetCandidates();
-		/// <summary>True where the model takes a script instead of a candidate.</summary>
-		bool AcceptsScript { get; }
-		/// <summary>The model's script, null where it has none.</summary>
-		string GetScript();
-		void SetScript(string script);
-		/// <summary>Raised by AssertValueChange: the fields bound to the proxy show the model's value again.</summary>
-		event EventHandler ValueChangeAsserted;
 	}
 }

@@ -6,7 +6,7 @@ namespace Agilent.B1500.GuiModels
 	/// <summary>
 	/// A numeric proxy over the model's accessor methods (the script ones may be null: no script).
 	/// </summary>
-	public class NumericProxy : INumericProxy, INumericProxyManip
+	public class NumericProxy : ScriptableProxy, INumericProxy, INumericProxyManip
 	{
 		public delegate void SetValueMethod(IQualifiedDouble value);
 		public delegate IQualifiedDouble GetValueMethod();
@@ -18,19 +18,14 @@ namespace Agilent.B1500.GuiModels
 
 		private readonly SetValueMethod setValue;
 		private readonly GetValueMethod getValue;
-		private readonly SetScriptMethod setScript;
-		private readonly GetScriptMethod getScript;
 		private readonly GettingUnitMethod gettingUnit;
-
-		public event EventHandler ValueChangeAsserted;
 
 		/// <param name="stepping">always null in the callers, not used</param>
 		public NumericProxy(SetValueMethod setValue, GetValueMethod getValue, SetScriptMethod setScript, GetScriptMethod getScript, SteppingMethod stepping, GettingUnitMethod gettingUnit)
+			: base(setScript == null ? null : new Action<string>(setScript), getScript == null ? null : new Func<string>(getScript))
 		{
 			this.setValue = setValue;
 			this.getValue = getValue;
-			this.setScript = setScript;
-			this.getScript = getScript;
 			this.gettingUnit = gettingUnit;
 		}
 
@@ -47,29 +42,6 @@ namespace Agilent.B1500.GuiModels
 		public string GetUnit()
 		{
 			return gettingUnit();
-		}
-
-		public bool AcceptsScript
-		{
-			get { return setScript != null; }
-		}
-
-		public string GetScript()
-		{
-			return getScript == null ? null : getScript();
-		}
-
-		public void SetScript(string script)
-		{
-			setScript(script);
-		}
-
-		public void AssertValueChange()
-		{
-			if (ValueChangeAsserted != null)
-			{
-				ValueChangeAsserted(this, EventArgs.Empty);
-			}
 		}
 	}
 }
