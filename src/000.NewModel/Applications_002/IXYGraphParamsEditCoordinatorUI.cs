@@ -1,5 +1,6 @@
 using System;
 using Elsys.Modules.GraphComposer;
+using Agilent.B1500.GuiModels.Composition;
 
 namespace Agilent.B1500.GuiModels.Applications
 {

@@ -1,0 +1,6 @@
+namespace Agilent.B1500.GuiModels.Composition
+{
+	public interface IParamEditorUI : IParamEditorUIManipulator, IParamEditorUIEvent
+	{
+	}
+}

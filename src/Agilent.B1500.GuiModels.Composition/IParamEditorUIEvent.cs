@@ -1,0 +1,7 @@
+namespace Agilent.B1500.GuiModels.Composition
+{
+	public interface IParamEditorUIEvent
+	{
+		event ParamEditEventHandler Item_Clicked;
+	}
+}
