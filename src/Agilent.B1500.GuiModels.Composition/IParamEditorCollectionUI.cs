@@ -6,6 +6,7 @@ namespace Agilent.B1500.GuiModels.Composition
 	public interface IParamEditorCollectionUI
 	{
 		int Count { get; }
+		IParamEditorUI this[int index] { get; }
 
 		int Add(ParamProxy proxy);
 		void RemoveAt(int index);

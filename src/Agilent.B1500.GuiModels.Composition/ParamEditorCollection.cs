@@ -26,6 +26,11 @@ namespace Agilent.B1500.GuiModels.Composition
 			get { return Controls.Count; }
 		}
 
+		IParamEditorUI IParamEditorCollectionUI.this[int index]
+		{
+			get { return (IParamEditorUI)Controls[index]; }
+		}
+
 		public int[] SelectedIndices
 		{
 			get
