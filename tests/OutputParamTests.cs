@@ -13,6 +13,11 @@ namespace Agilent.B1500.GuiModels.Tests
 {
 	public class OutputParamTests
 	{
+		private class Bracketing : ItemizerBase
+		{
+			public override string Itemize(IDescriptor descriptor) { return "<" + descriptor.Name + ">"; }
+		}
+
 		// A shown pane of either kind (vector: the list display) joined by its controller to a model holding the
 		// first count candidates, at most 3; EditMenuChangeRequest is logged as "State@pane" or "State@box".
 		private sealed class Bench : IDisposable
@@ -190,7 +195,7 @@ namespace Agilent.B1500.GuiModels.Tests
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
-		public void SynchronizeShowsAnotherListAndTheLabelOnlyForAnEmptyOne(bool vector)
+		public void SynchronizeShowsAnotherListItemizedAndTheLabelOnlyForAnEmptyOne(bool vector)
 		{
 			using (Bench bench = new Bench(vector, 0))
 			{
@@ -201,8 +206,9 @@ namespace Agilent.B1500.GuiModels.Tests
 				Assert.False(bench.NoEntryShown);
 				IOutputDatumSequence other = Sequence(bench.Candidates, 3);
 				other[0].Datum = bench.Candidates[2];
+				bench.Controller.SetItemizer(new Bracketing());
 				bench.Controller.Synchronize(other);
-				Assert.Equal(new[] { 2, 1, 2 }.Select(i => bench.Candidates[i].Name), bench.Rows.Select((row, i) => bench.Box(i).Text));
+				Assert.Equal(new[] { 2, 1, 2 }.Select(i => "<" + bench.Candidates[i].Name + ">"), bench.Rows.Select((row, i) => bench.Box(i).Text));
 				bench.AssertButtons(false, false, false, false);
 				bench.Box(0).SelectedIndex = 1;
 				Assert.Same(bench.Candidates[1], other[0].Datum);
