@@ -1,0 +1,51 @@
+// The caller's part, as the analyzer application plays it: a main window with the status bar, whose panels
+// switch on and off when clicked, and buttons that open the library's dialogs over the stand-in model.
+using System;
+using System.Windows.Forms;
+using Agilent.B1500.DataModels;
+using Agilent.B1500.GuiModels;
+using Agilent.B1500.GuiModels.Applications;
+using Agilent.B1500.Test.Methods.ServiceInterface;
+
+namespace Agilent.B1500.GuiModels.Example
+{
+	public static class Program
+	{
+		[STAThread]
+		public static void Main()
+		{
+			Form main = new Form();
+			main.Text = "GuiModels example";
+			main.Width = 960;
+
+			StatusIndicatorUI status = new StatusIndicatorUI();
+			status.Dock = DockStyle.Bottom;
+			status.ShowPanels = true;
+			status.WorkspaceIndicator.WorkspaceName = "Example workspace";
+			status.AutoExportClicked += delegate { status.AutoExportIndicator.Applied = !status.AutoExportIndicator.Applied; };
+			status.StandbyClicked += delegate { status.StandbyStatusIndicator.Applied = !status.StandbyStatusIndicator.Applied; };
+			main.Controls.Add(status);
+
+			DatumAssignmentSequence assignments = new DatumAssignmentSequence(3, new DescriptorSet("Vth", "Id"), new DescriptorSet("Vg", "Id", "Vd"));
+			assignments.Add();
+			DatumAssignmentSetupFormEditor externalVariables = new DatumAssignmentSetupFormEditor(new ExternalOutputDefinition(assignments), main);
+			AddButton(main, "External variables...", delegate { externalVariables.ShowForm(); });
+
+			HelpViewer.SetParentForm(main);
+			AddButton(main, "Help", delegate { HelpViewer.ShowMainHelp(); });
+
+			Application.Run(main);
+		}
+
+		private static void AddButton(Form form, string text, EventHandler click)
+		{
+			Button button = new Button();
+			button.Text = text;
+			button.Width = 160;
+			button.Top = 10 + 30 * (form.Controls.Count - 1);
+			button.Left = 10;
+			button.Click += click;
+			form.Controls.Add(button);
+		}
+	}
+}
