@@ -9,6 +9,10 @@ namespace Agilent.B1500.GuiModels.Applications
 	/// (either may be cancelled), and tells Ctrl+A, Ctrl+C and Ctrl+V as SelectAll, Copy and Paste.
 	/// Cells moved by code (CurrentCell set) are not asked for.
 	/// </summary>
+	/// <remarks>
+	/// Paint is raised after the grid has painted itself, as System.Windows.Forms.DataGrid does on .NET
+	/// (Mono's never raises it); its owner paints the headers there.
+	/// </remarks>
 	public class DataGrid : System.Windows.Forms.DataGrid
 	{
 		private const int WM_KEYDOWN = 0x0100;
@@ -18,6 +22,16 @@ namespace Agilent.B1500.GuiModels.Applications
 		public event EventHandler SelectAll;
 		public event EventHandler Copy;
 		public event EventHandler Paste;
+		public new event PaintEventHandler Paint;
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (Paint != null)
+			{
+				Paint(this, e);
+			}
+		}
 
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
