@@ -51,12 +51,13 @@ namespace Agilent.B1500.GuiModels.Tests
 			return All(form).OfType<Button>().Single(b => b.Text == text);
 		}
 
-		// The grid's rows, cells joined by "|"; without units: the number or choice alone.
+		// The rows the grid shows, cells joined by "|"; without units: the number or choice alone.
 		private static string[] Rows(ThermoTriggerGrid form, bool units = false)
 		{
-			System.Data.DataTable table = (System.Data.DataTable)Grid(form).DataSource;
-			return table.Rows.Cast<System.Data.DataRow>()
-				.Select(r => string.Join("|", r.ItemArray.Select(c => units ? c.ToString().Trim() : c.ToString().Split(' ')[0])))
+			Applications.DataGrid grid = Grid(form);
+			int rows = ((System.Data.DataTable)grid.DataSource).Rows.Count;
+			return Enumerable.Range(0, rows)
+				.Select(r => string.Join("|", Enumerable.Range(0, 5).Select(c => grid[r, c].ToString()).Select(c => units ? c.Trim() : c.Split(' ')[0])))
 				.ToArray();
 		}
 
