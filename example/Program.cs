@@ -1,6 +1,7 @@
 // The caller's part, as the analyzer application plays it: a main window with the status bar, whose panels
 // switch on and off when clicked, and buttons that open the library's dialogs over the stand-in model.
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Agilent.B1500.DataModels;
 using Agilent.B1500.GuiModels;
@@ -30,6 +31,12 @@ namespace Agilent.B1500.GuiModels.Example
 			assignments.Add();
 			DatumAssignmentSetupFormEditor externalVariables = new DatumAssignmentSetupFormEditor(new ExternalOutputDefinition(assignments), main);
 			AddButton(main, "External variables...", delegate { externalVariables.ShowForm(); });
+
+			ThermoTriggerGrid thermoTriggers = new ThermoTriggerGrid();
+			thermoTriggers.Coordinator.ThermoTriggers = new List<ThermoTrigger>();
+			thermoTriggers.OkRequested += delegate { thermoTriggers.Hide(); };
+			thermoTriggers.CancelRequested += delegate { thermoTriggers.Hide(); };
+			AddButton(main, "Thermo triggers...", delegate { thermoTriggers.Show(main); });
 
 			HelpViewer.SetParentForm(main);
 			AddButton(main, "Help", delegate { HelpViewer.ShowMainHelp(); });
