@@ -10,4 +10,3 @@ namespace Agilent.B1500.DataModels.Services.TestMethods { }
 namespace Agilent.B1500.InterOpModels.Applications.WorkSpace { }
 namespace Agilent.B1500.UI.Framework { }
 namespace Agilent.B1500.GUIModels.UTESTModels { }
-namespace Agilent.B1500.Test.Methods.ServiceInterface { }
