@@ -164,7 +164,7 @@ namespace Agilent.B1500.GuiModels.Applications
 				get { return itemizer; }
 				set
 				{
-					itemizer = value;
+					itemizer = value == null ? new ItemizerBase() : value;
 					if (proxy != null)
 					{
 						ShowValue();

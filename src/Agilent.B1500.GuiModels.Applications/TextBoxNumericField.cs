@@ -25,8 +25,17 @@ namespace Agilent.B1500.GuiModels.Applications
 			get { return coordinator; }
 		}
 
-		/// <summary>Whether the field offers a button that opens the numeric keypad.</summary>
+		/// <summary>Whether a press on the field opens the numeric keypad its coordinator keeps (SetKeypad).</summary>
 		public bool ToggledNumericKeyPadButton { get; set; }
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			if (ToggledNumericKeyPadButton)
+			{
+				coordinator.OpenKeypad();
+			}
+		}
 
 		protected override void OnLeave(EventArgs e)
 		{
@@ -126,6 +135,15 @@ namespace Agilent.B1500.GuiModels.Applications
 			public void SetKeypad(NumericKeyPad keypad)
 			{
 				this.keypad = keypad;
+			}
+
+			/// <summary>Opens the keypad, where one was given, on the field.</summary>
+			public void OpenKeypad()
+			{
+				if (keypad != null)
+				{
+					keypad.Open(field);
+				}
 			}
 
 			public void ValidateField()

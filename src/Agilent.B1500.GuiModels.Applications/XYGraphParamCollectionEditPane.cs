@@ -121,6 +121,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			// 
 			// label_Name
 			// 
+			this.label_Name.AutoSize = true;
 			this.label_Name.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
 			this.label_Name.Location = new System.Drawing.Point(78, 32);
 			this.label_Name.Name = "label_Name";
@@ -129,6 +130,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			// 
 			// label_Group
 			// 
+			this.label_Group.AutoSize = true;
 			this.label_Group.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
 			this.label_Group.Location = new System.Drawing.Point(216, 32);
 			this.label_Group.Name = "label_Group";
@@ -137,6 +139,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			// 
 			// label_Scale
 			// 
+			this.label_Scale.AutoSize = true;
 			this.label_Scale.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
 			this.label_Scale.Location = new System.Drawing.Point(296, 32);
 			this.label_Scale.Name = "label_Scale";
@@ -145,6 +148,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			// 
 			// label_Min
 			// 
+			this.label_Min.AutoSize = true;
 			this.label_Min.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
 			this.label_Min.Location = new System.Drawing.Point(388, 32);
 			this.label_Min.Name = "label_Min";
@@ -153,6 +157,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			// 
 			// label_Max
 			// 
+			this.label_Max.AutoSize = true;
 			this.label_Max.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
 			this.label_Max.Location = new System.Drawing.Point(498, 32);
 			this.label_Max.Name = "label_Max";
@@ -161,6 +166,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			// 
 			// label_AutoScale
 			// 
+			this.label_AutoScale.AutoSize = true;
 			this.label_AutoScale.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
 			this.label_AutoScale.Location = new System.Drawing.Point(606, 32);
 			this.label_AutoScale.Name = "label_AutoScale";

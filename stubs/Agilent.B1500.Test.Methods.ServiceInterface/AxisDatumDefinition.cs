@@ -1,8 +1,10 @@
 // Stand-in for the application's Agilent.B1500.Test.Methods.ServiceInterface assembly: one axis of an XY graph.
 // The datum, group and scale are chosen from their candidates; the scale and the limits take either a value
-// or a script name (setting one clears the other).
+// or a script name (setting a value clears the script); a script must be a name, else NlsException.
 using System;
+using System.Text.RegularExpressions;
 using Agilent.B1500.DataModels;
+using Agilent.B1500.Nls;
 
 namespace Agilent.B1500.Test.Methods.ServiceInterface
 {
@@ -94,7 +96,7 @@ namespace Agilent.B1500.Test.Methods.ServiceInterface
 		public string ScaleScript
 		{
 			get { return scaleScript; }
-			set { scaleScript = value; }
+			set { scaleScript = CheckScript(value); }
 		}
 
 		public IQualifiedDouble LeftBottom
@@ -110,7 +112,7 @@ namespace Agilent.B1500.Test.Methods.ServiceInterface
 		public string LeftBottomScript
 		{
 			get { return leftBottomScript; }
-			set { leftBottomScript = value; }
+			set { leftBottomScript = CheckScript(value); }
 		}
 
 		public IQualifiedDouble RightTop
@@ -126,9 +128,21 @@ namespace Agilent.B1500.Test.Methods.ServiceInterface
 		public string RightTopScript
 		{
 			get { return rightTopScript; }
-			set { rightTopScript = value; }
+			set { rightTopScript = CheckScript(value); }
 		}
 
 		public bool RunTimeAutoScale { get; set; }
+
+		/// <summary>
+		/// A script is a name: a letter or '_', then letters, digits or '_'. Null or "" clears the script.
+		/// </summary>
+		private static string CheckScript(string script)
+		{
+			if (!string.IsNullOrEmpty(script) && !Regex.IsMatch(script, "^[A-Za-z_][A-Za-z0-9_]*$"))
+			{
+				throw new NlsException("\"" + script + "\" is not a script name.");
+			}
+			return script;
+		}
 	}
 }

@@ -1,63 +1,14 @@
-// Stand-in for the application's Agilent.B1500.Test.Methods.ServiceInterface assembly: the Y axes of an XY graph.
-// Add appends an axis made by the given factory (refused at MaxCount); Move shifts an axis by an offset.
-using System;
-using System.Collections.Generic;
+// Stand-in for the application's test-method model: the Y axes of an XY graph, each new one plotting the first
+// of the given data, in no group.
+using Agilent.B1500.DataModels;
 
 namespace Agilent.B1500.Test.Methods.ServiceInterface
 {
-	public class AxisDatumDefinitionSequence : IAxisDatumDefinitionSequence
+	public class AxisDatumDefinitionSequence : ItemSequence<IAxisDatumDefinition>, IAxisDatumDefinitionSequence
 	{
-		private readonly List<IAxisDatumDefinition> items;
-		private readonly int maxCount;
-		private readonly Func<IAxisDatumDefinition> create;
-
-		public AxisDatumDefinitionSequence(int maxCount, Func<IAxisDatumDefinition> create, params IAxisDatumDefinition[] items)
+		public AxisDatumDefinitionSequence(int maxCount, IDescriptorSet data, string[] groupNames)
+			: base(maxCount, delegate { return new AxisDatumDefinition(data, data[0], groupNames, ""); })
 		{
-			this.maxCount = maxCount;
-			this.create = create;
-			this.items = new List<IAxisDatumDefinition>(items);
-		}
-
-		public int Count
-		{
-			get { return items.Count; }
-		}
-
-		public int MaxCount
-		{
-			get { return maxCount; }
-		}
-
-		public IAxisDatumDefinition this[int index]
-		{
-			get { return items[index]; }
-		}
-
-		public IAxisDatumDefinition Add()
-		{
-			if (items.Count >= maxCount)
-			{
-				throw new InvalidOperationException("at most " + maxCount + " axes");
-			}
-			IAxisDatumDefinition item = create();
-			items.Add(item);
-			return item;
-		}
-
-		public void Remove(IAxisDatumDefinition item)
-		{
-			items.Remove(item);
-		}
-
-		public void Move(IAxisDatumDefinition item, int offset)
-		{
-			int index = items.IndexOf(item);
-			if (index < 0 || index + offset < 0 || index + offset >= items.Count)
-			{
-				throw new ArgumentOutOfRangeException("offset");
-			}
-			items.RemoveAt(index);
-			items.Insert(index + offset, item);
 		}
 	}
 }
