@@ -124,19 +124,14 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion IEditMenu
 
-		private class FieldCoordinator : IDescriptorFieldCoordinator
+		private class FieldCoordinator : TextFieldCoordinator, IDescriptorFieldCoordinator
 		{
 			private readonly ComboBoxDescriptorField field;
 			private IDescriptorProxy proxy;
 			private IDescriptorSet candidates;
-			private IItemizer itemizer = new ItemizerBase();
-			private IMessenger messenger;
-			private string shownText;
 			private bool showing;
 
-			public event EventHandler ValueChanged;
-
-			public FieldCoordinator(ComboBoxDescriptorField field)
+			public FieldCoordinator(ComboBoxDescriptorField field) : base(field)
 			{
 				this.field = field;
 			}
@@ -146,48 +141,8 @@ namespace Agilent.B1500.GuiModels.Applications
 				get { return proxy; }
 				set
 				{
-					if (proxy != null)
-					{
-						proxy.ValueChangeAsserted -= new EventHandler(Proxy_ValueChangeAsserted);
-					}
 					proxy = value;
-					if (proxy != null)
-					{
-						proxy.ValueChangeAsserted += new EventHandler(Proxy_ValueChangeAsserted);
-						ShowValue();
-					}
-				}
-			}
-
-			public IItemizer Itemizer
-			{
-				get { return itemizer; }
-				set
-				{
-					itemizer = value == null ? new ItemizerBase() : value;
-					if (proxy != null)
-					{
-						ShowValue();
-					}
-				}
-			}
-
-			public IMessenger Messenger
-			{
-				get { return messenger; }
-				set { messenger = value; }
-			}
-
-			public void ValidateField()
-			{
-				try
-				{
-					Commit();
-				}
-				catch (NlsException e)
-				{
-					Notify(e);
-					throw;
+					Bind(value);
 				}
 			}
 
@@ -201,40 +156,11 @@ namespace Agilent.B1500.GuiModels.Applications
 				SetValue(candidates[field.SelectedIndex]);
 			}
 
-			/// <summary>Enter: false where the text was refused (the field keeps it).</summary>
-			public bool TryCommit()
+			protected override void Commit(string text)
 			{
-				try
-				{
-					Commit();
-					return true;
-				}
-				catch (NlsException e)
-				{
-					Notify(e);
-					return false;
-				}
-			}
-
-			/// <summary>Leaving the field: refused text gives way to the model's value.</summary>
-			public void CommitOrShowValue()
-			{
-				if (!TryCommit())
-				{
-					ShowValue();
-				}
-			}
-
-			private void Commit()
-			{
-				if (proxy == null || field.Text == shownText)
-				{
-					return;
-				}
-				string text = field.Text;
 				for (int i = 0; i < candidates.Count; i++)
 				{
-					if (itemizer.Itemize(candidates[i]) == text)
+					if (Itemizer.Itemize(candidates[i]) == text)
 					{
 						SetValue(candidates[i]);
 						return;
@@ -245,7 +171,6 @@ namespace Agilent.B1500.GuiModels.Applications
 					throw new NlsException("\"" + text + "\" is not one of the choices.");
 				}
 				proxy.SetScript(text);
-				ShowValue();
 				OnValueChanged();
 			}
 
@@ -257,12 +182,11 @@ namespace Agilent.B1500.GuiModels.Applications
 					proxy.SetScript(string.Empty);
 				}
 				proxy.SetValue(value);
-				ShowValue();
 				OnValueChanged();
 			}
 
 			/// <summary>Lists the candidates and shows the model's script, else its value.</summary>
-			private void ShowValue()
+			protected override void ShowValue()
 			{
 				showing = true;
 				try
@@ -273,7 +197,7 @@ namespace Agilent.B1500.GuiModels.Applications
 					items.Clear();
 					for (int i = 0; i < candidates.Count; i++)
 					{
-						items.Add(itemizer.Itemize(candidates[i]));
+						items.Add(Itemizer.Itemize(candidates[i]));
 					}
 					field.EndUpdate();
 
@@ -288,38 +212,17 @@ namespace Agilent.B1500.GuiModels.Applications
 					else if (index < 0)
 					{
 						field.SelectedIndex = -1;
-						field.Text = value == null ? string.Empty : itemizer.Itemize(value);
+						field.Text = value == null ? string.Empty : Itemizer.Itemize(value);
 					}
 					else
 					{
 						field.SelectedIndex = index;
 					}
-					shownText = field.Text;
+					Shown();
 				}
 				finally
 				{
 					showing = false;
-				}
-			}
-
-			private void Proxy_ValueChangeAsserted(object sender, EventArgs e)
-			{
-				ShowValue();
-			}
-
-			private void OnValueChanged()
-			{
-				if (ValueChanged != null)
-				{
-					ValueChanged(field, EventArgs.Empty);
-				}
-			}
-
-			private void Notify(NlsException e)
-			{
-				if (messenger != null)
-				{
-					messenger.Notify(e);
 				}
 			}
 		}

@@ -86,18 +86,13 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion IEditMenu
 
-		private class FieldCoordinator : INumericTextFieldCoordinator
+		private class FieldCoordinator : TextFieldCoordinator, INumericTextFieldCoordinator
 		{
 			private readonly TextBoxNumericField field;
 			private INumericProxy proxy;
-			private IItemizer itemizer = new ItemizerBase();
-			private IMessenger messenger;
 			private NumericKeyPad keypad;
-			private string shownText;
 
-			public event EventHandler ValueChanged;
-
-			public FieldCoordinator(TextBoxNumericField field)
+			public FieldCoordinator(TextBoxNumericField field) : base(field)
 			{
 				this.field = field;
 			}
@@ -107,29 +102,9 @@ namespace Agilent.B1500.GuiModels.Applications
 				get { return proxy; }
 				set
 				{
-					if (proxy != null)
-					{
-						proxy.ValueChangeAsserted -= new EventHandler(Proxy_ValueChangeAsserted);
-					}
 					proxy = value;
-					if (proxy != null)
-					{
-						proxy.ValueChangeAsserted += new EventHandler(Proxy_ValueChangeAsserted);
-						ShowValue();
-					}
+					Bind(value);
 				}
-			}
-
-			public IItemizer Itemizer
-			{
-				get { return itemizer; }
-				set { itemizer = value; }
-			}
-
-			public IMessenger Messenger
-			{
-				get { return messenger; }
-				set { messenger = value; }
 			}
 
 			public void SetKeypad(NumericKeyPad keypad)
@@ -146,51 +121,10 @@ namespace Agilent.B1500.GuiModels.Applications
 				}
 			}
 
-			public void ValidateField()
-			{
-				try
-				{
-					Commit();
-				}
-				catch (NlsException e)
-				{
-					Notify(e);
-					throw;
-				}
-			}
-
-			/// <summary>Enter: false where the text was refused (the field keeps it).</summary>
-			public bool TryCommit()
-			{
-				try
-				{
-					Commit();
-					return true;
-				}
-				catch (NlsException e)
-				{
-					Notify(e);
-					return false;
-				}
-			}
-
-			/// <summary>Leaving the field: refused text gives way to the model's value.</summary>
-			public void CommitOrShowValue()
-			{
-				if (!TryCommit())
-				{
-					ShowValue();
-				}
-			}
-
 			/// <summary>A number replaces the model's script, if any.</summary>
-			private void Commit()
+			protected override void Commit(string text)
 			{
-				if (proxy == null || field.Text == shownText)
-				{
-					return;
-				}
-				string text = field.Text.Trim();
+				text = text.Trim();
 				string number = text;
 				string unit = proxy.GetUnit();
 				if (!string.IsNullOrEmpty(unit) && number.EndsWith(unit, StringComparison.Ordinal))
@@ -214,15 +148,11 @@ namespace Agilent.B1500.GuiModels.Applications
 				{
 					throw new NlsException("\"" + text + "\" is not a number.");
 				}
-				ShowValue();
-				if (ValueChanged != null)
-				{
-					ValueChanged(field, EventArgs.Empty);
-				}
+				OnValueChanged();
 			}
 
 			/// <summary>Shows the model's script, else its value and unit.</summary>
-			private void ShowValue()
+			protected override void ShowValue()
 			{
 				string script = proxy.GetScript();
 				if (!string.IsNullOrEmpty(script))
@@ -235,20 +165,7 @@ namespace Agilent.B1500.GuiModels.Applications
 					string text = proxy.GetValue().Value.ToString(CultureInfo.InvariantCulture);
 					field.Text = string.IsNullOrEmpty(unit) ? text : text + " " + unit;
 				}
-				shownText = field.Text;
-			}
-
-			private void Proxy_ValueChangeAsserted(object sender, EventArgs e)
-			{
-				ShowValue();
-			}
-
-			private void Notify(NlsException e)
-			{
-				if (messenger != null)
-				{
-					messenger.Notify(e);
-				}
+				Shown();
 			}
 		}
 	}
