@@ -14,16 +14,6 @@ namespace Agilent.B1500.GuiModels.Tests
 {
 	public class DatumAssignmentTests
 	{
-		private class Messages : IMessenger
-		{
-			public void Notify(string message) { }
-			public void Notify(string message, string caption) { }
-			public void Notify(Exception exception) { }
-			public void Notify(SystemException exception) { }
-			public void Notify(ApplicationException exception) { }
-			public void Notify(NlsMessage message) { }
-			public void Notify(NlsException exception) { }
-		}
 
 		private class Bracketing : IItemizer
 		{

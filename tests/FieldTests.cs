@@ -11,17 +11,6 @@ namespace Agilent.B1500.GuiModels.Tests
 {
 	public class FieldTests
 	{
-		private class Messages : IMessenger
-		{
-			public readonly List<string> Told = new List<string>();
-			public void Notify(string message) { Told.Add(message); }
-			public void Notify(string message, string caption) { Told.Add(message); }
-			public void Notify(Exception exception) { Told.Add(exception.Message); }
-			public void Notify(SystemException exception) { Told.Add(exception.Message); }
-			public void Notify(ApplicationException exception) { Told.Add(exception.Message); }
-			public void Notify(NlsMessage message) { Told.Add(message.ToString()); }
-			public void Notify(NlsException exception) { Told.Add(exception.Message); }
-		}
 
 		// A model number with an optional script, as GraphAxisParamProxy and the thermo coordinator give them.
 		private class Number

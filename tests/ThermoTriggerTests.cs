@@ -187,17 +187,6 @@ namespace Agilent.B1500.GuiModels.Tests
 			}
 		}
 
-		private class Messages : IMessenger
-		{
-			public readonly List<string> Told = new List<string>();
-			public void Notify(string message) { Told.Add(message); }
-			public void Notify(string message, string caption) { Told.Add(message); }
-			public void Notify(Exception exception) { Told.Add(exception.Message); }
-			public void Notify(SystemException exception) { Told.Add(exception.Message); }
-			public void Notify(ApplicationException exception) { Told.Add(exception.Message); }
-			public void Notify(Nls.NlsMessage message) { Told.Add(message.ToString()); }
-			public void Notify(Nls.NlsException exception) { Told.Add(exception.Message); }
-		}
 
 		[Fact]
 		public void NumbersStopAtTheirLimitsAndTextIsRefused()
