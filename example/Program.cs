@@ -38,10 +38,39 @@ namespace Agilent.B1500.GuiModels.Example
 			thermoTriggers.CancelRequested += delegate { thermoTriggers.Hide(); };
 			AddButton(main, "Thermo triggers...", delegate { thermoTriggers.Show(main); });
 
+			AddButton(main, "Graph and outputs...", delegate { ShowOutputSetup(main); });
+
 			HelpViewer.SetParentForm(main);
 			AddButton(main, "Help", delegate { HelpViewer.ShowMainHelp(); });
 
 			Application.Run(main);
+		}
+
+		// The XY graph pane above the output and list-display parameter panes, each under its controller.
+		private static void ShowOutputSetup(Form owner)
+		{
+			DescriptorSet data = new DescriptorSet();
+			data.Add(new Descriptor("Vg", "V"));
+			data.Add(new Descriptor("Id", "A"));
+			string[] groups = { "", "A" };
+			AxisDatumDefinitionSequence yAxes = new AxisDatumDefinitionSequence(4, data, groups);
+			yAxes.Add().Datum = data[1];
+			XYGraphParamCollectionEditPane graph = new XYGraphParamCollectionEditPane();
+			new XYGraphParamCollectionEditController(graph).Refresh(new GraphicOutputDefinition(new AxisDatumDefinition(data, data[0], groups, ""), yAxes));
+
+			OutputParamCollectionEditPane outputs = new OutputParamCollectionEditPane();
+			new OutputParamCollectionEditController(new OutputDatumSequence(3, new DescriptorSet("Vth", "Gm", "Ron")), outputs);
+			outputs.Top = graph.Height;
+			ListDisplayParamCollectionEditPane listDisplay = new ListDisplayParamCollectionEditPane();
+			new ListDisplayParamCollectionEditController(new OutputDatumSequence(3, new DescriptorSet("Id", "Vg", "Gm")), listDisplay);
+			listDisplay.Top = graph.Height;
+			listDisplay.Left = outputs.Width;
+
+			Form form = new Form();
+			form.Text = "Graph and outputs";
+			form.ClientSize = new System.Drawing.Size(Math.Max(graph.Width, 2 * outputs.Width), graph.Height + outputs.Height);
+			form.Controls.AddRange(new Control[] { graph, outputs, listDisplay });
+			form.Show(owner);
 		}
 
 		private static void AddButton(Form form, string text, EventHandler click)
