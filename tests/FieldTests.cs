@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 using Agilent.B1500.DataModels;
 using Agilent.B1500.GuiModels;
@@ -163,6 +164,34 @@ namespace Agilent.B1500.GuiModels.Tests
 			Assert.Equal("-7 V", numeric.Text);
 			Assert.Equal(-7, number.Value.Value);
 			form.Dispose();
+		}
+
+		[Fact]
+		public void KeypadOpensOnAPressedFieldWhereToggledAndWritesTheKeyedNumber()
+		{
+			Number model = new Number();
+			TextBoxNumericField field = NumericField(new NumericProxy(model.Set, model.Get, null, null, null, model.Unit), new Messages(), new List<object>());
+			using (Form host = new Form())
+			using (NumericKeyPad keypad = new NumericKeyPad())
+			{
+				host.Controls.Add(field);
+				host.Show();
+				field.Coordinator.SetKeypad(keypad);
+				MethodInfo press = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+				press.Invoke(field, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+				Assert.False(keypad.Visible);
+
+				field.ToggledNumericKeyPadButton = true;
+				press.Invoke(field, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+				Assert.True(keypad.Visible);
+				foreach (string key in new[] { "2", "E", "-", "3", "OK" })
+				{
+					((Button)keypad.Controls["key_" + key]).PerformClick();
+				}
+				Assert.Equal(0.002, model.Value.Value);
+				Assert.Equal("0.002 V", field.Text);
+				Assert.False(keypad.Visible);
+			}
 		}
 	}
 }
