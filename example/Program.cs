@@ -1,5 +1,6 @@
-// The caller's part, as the analyzer application plays it: a main window with the status bar, whose panels
-// switch on and off when clicked, and buttons that open the library's dialogs over the stand-in model.
+// The caller's part, as the analyzer application plays it: one main window with the status bar, whose panels
+// switch on and off when clicked, the XY graph, output and list-display panes under their controllers, and buttons
+// that open the library's dialogs over the stand-in model.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -12,25 +13,36 @@ namespace Agilent.B1500.GuiModels.Example
 {
 	public static class Program
 	{
+		private const string Description = "[en]\nId-Vg sweep\nMeasures the drain current while the gate voltage sweeps.\n[ja-JP]\nId-Vg 掃引\nゲート電圧を掃引してドレイン電流を測定します。";
+
 		[STAThread]
 		public static void Main()
 		{
 			Form main = new Form();
 			main.Text = "GuiModels example";
-			main.Width = 960;
 
 			StatusIndicatorUI status = new StatusIndicatorUI();
 			status.Dock = DockStyle.Bottom;
 			status.ShowPanels = true;
 			status.WorkspaceIndicator.WorkspaceName = "Example workspace";
 			status.AutoExportClicked += delegate { status.AutoExportIndicator.Applied = !status.AutoExportIndicator.Applied; };
+			status.AutoRecordClicked += delegate { status.AutoRecordIndicator.Applied = !status.AutoRecordIndicator.Applied; };
 			status.StandbyClicked += delegate { status.StandbyStatusIndicator.Applied = !status.StandbyStatusIndicator.Applied; };
+			status.MultiDisplayClicked += delegate { status.MultiDisplayIndicator.Applied = !status.MultiDisplayIndicator.Applied; };
+			status.SmuZeroCancelClicked += delegate { status.SmuZeroCancelIndicator.Applied = !status.SmuZeroCancelIndicator.Applied; };
+			status.ThermometerIndicator.T1 = 25;
+			status.ThermometerClicked += delegate { status.ThermometerIndicator.Applied = !status.ThermometerIndicator.Applied; };
+			status.AddReadOnlyIndicator();
+			status.ReadOnlyIndicator.Applied = true;
+			status.ReadOnlyClicked += delegate { status.RemoveReadOnlyIndicator(); };
 			main.Controls.Add(status);
 
 			DatumAssignmentSequence assignments = new DatumAssignmentSequence(3, new DescriptorSet("Vth", "Id"), new DescriptorSet("Vg", "Id", "Vd"));
 			assignments.Add();
 			DatumAssignmentSetupFormEditor externalVariables = new DatumAssignmentSetupFormEditor(new ExternalOutputDefinition(assignments), main);
-			AddButton(main, "External variables...", delegate { externalVariables.ShowForm(); });
+			DatumAssignmentButtonUI assignButton = new DatumAssignmentButtonUI();
+			assignButton.Click += delegate { externalVariables.ShowForm(); };
+			AddButton(main, assignButton);
 
 			ThermoTriggerGrid thermoTriggers = new ThermoTriggerGrid();
 			thermoTriggers.Coordinator.ThermoTriggers = new List<ThermoTrigger>();
@@ -38,16 +50,31 @@ namespace Agilent.B1500.GuiModels.Example
 			thermoTriggers.CancelRequested += delegate { thermoTriggers.Hide(); };
 			AddButton(main, "Thermo triggers...", delegate { thermoTriggers.Show(main); });
 
-			AddButton(main, "Graph and outputs...", delegate { ShowOutputSetup(main); });
+			AddButton(main, "Description...", delegate
+			{
+				DescriptionDialog dialog = new DescriptionDialog(main);
+				dialog.Title = "Id-Vg";
+				dialog.Description = Description;
+				dialog.ShowDialog();
+			});
+			TestSelectForm testSelect = new TestSelectForm();
+			testSelect.Description = Description;
+			AddButton(main, "Test select...", delegate
+			{
+				testSelect.Location = Cursor.Position;
+				testSelect.Show(main);
+			});
 
 			HelpViewer.SetParentForm(main);
 			AddButton(main, "Help", delegate { HelpViewer.ShowMainHelp(); });
 
+			AddOutputSetup(main, 220);
+			main.ClientSize = main.PreferredSize;
 			Application.Run(main);
 		}
 
 		// The XY graph pane above the output and list-display parameter panes, each under its controller.
-		private static void ShowOutputSetup(Form owner)
+		private static void AddOutputSetup(Form main, int left)
 		{
 			DescriptorSet data = new DescriptorSet();
 			data.Add(new Descriptor("Vg", "V"));
@@ -57,30 +84,30 @@ namespace Agilent.B1500.GuiModels.Example
 			yAxes.Add().Datum = data[1];
 			XYGraphParamCollectionEditPane graph = new XYGraphParamCollectionEditPane();
 			new XYGraphParamCollectionEditController(graph).Refresh(new GraphicOutputDefinition(new AxisDatumDefinition(data, data[0], groups, ""), yAxes));
+			graph.Left = left;
 
 			OutputParamCollectionEditPane outputs = new OutputParamCollectionEditPane();
 			new OutputParamCollectionEditController(new OutputDatumSequence(3, new DescriptorSet("Vth", "Gm", "Ron")), outputs);
 			outputs.Top = graph.Height;
+			outputs.Left = left;
 			ListDisplayParamCollectionEditPane listDisplay = new ListDisplayParamCollectionEditPane();
 			new ListDisplayParamCollectionEditController(new OutputDatumSequence(3, new DescriptorSet("Id", "Vg", "Gm")), listDisplay);
 			listDisplay.Top = graph.Height;
-			listDisplay.Left = outputs.Width;
-
-			Form form = new Form();
-			form.Text = "Graph and outputs";
-			form.ClientSize = new System.Drawing.Size(Math.Max(graph.Width, 2 * outputs.Width), graph.Height + outputs.Height);
-			form.Controls.AddRange(new Control[] { graph, outputs, listDisplay });
-			form.Show(owner);
+			listDisplay.Left = left + outputs.Width;
+			main.Controls.AddRange(new Control[] { graph, outputs, listDisplay });
 		}
 
 		private static void AddButton(Form form, string text, EventHandler click)
 		{
 			Button button = new Button();
 			button.Text = text;
-			button.Width = 160;
-			button.Top = 10 + 30 * (form.Controls.Count - 1);
-			button.Left = 10;
 			button.Click += click;
+			AddButton(form, button);
+		}
+
+		private static void AddButton(Form form, Control button)
+		{
+			button.SetBounds(10, 10 + 30 * (form.Controls.Count - 1), 200, 24);
 			form.Controls.Add(button);
 		}
 	}

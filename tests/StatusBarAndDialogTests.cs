@@ -174,6 +174,7 @@ namespace Agilent.B1500.GuiModels.Tests
 			filter.SetText(text);
 			WithUICulture("ja-JP", () => Assert.Equal("Konnichiwa (JP)", filter.GetProperText()));
 			WithUICulture("en-GB", () => Assert.Equal("Hello", filter.GetProperText()));
+			WithUICulture("", () => Assert.Equal("Hello", filter.GetProperText()));
 			WithUICulture("fr-FR", () => Assert.Equal(text, filter.GetProperText()));
 			filter.SetText("[V] is the voltage\nno tags here");
 			WithUICulture("en-US", () => Assert.Equal("[V] is the voltage\nno tags here", filter.GetProperText()));

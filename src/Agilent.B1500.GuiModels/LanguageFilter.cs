@@ -7,8 +7,8 @@ namespace Agilent.B1500.GuiModels
 	/// Picks the part of a text written for the current UI language. A text may hold several
 	/// parts, each started by a line holding only a language tag in brackets, e.g. "[en]" or
 	/// "[ja-JP]"; a part runs to the next tag line. The part tagged with the full name of
-	/// CultureInfo.CurrentUICulture wins, else the one tagged with its two-letter language;
-	/// a text without such a part is given back unchanged.
+	/// CultureInfo.CurrentUICulture wins, else the one tagged with its two-letter language
+	/// (English for the invariant culture); a text without such a part is given back unchanged.
 	/// </summary>
 	public class LanguageFilter
 	{
@@ -28,7 +28,7 @@ namespace Agilent.B1500.GuiModels
 			string proper = FindPart(parts, culture.Name);
 			if(proper == null)
 			{
-				proper = FindPart(parts, culture.TwoLetterISOLanguageName);
+				proper = FindPart(parts, culture.Name.Length == 0 ? "en" : culture.TwoLetterISOLanguageName);
 			}
 			return proper == null ? text : proper;
 		}

@@ -129,7 +129,7 @@ namespace Agilent.B1500.GuiModels.Applications {
 
 		protected override void OnPaint(PaintEventArgs e) {
 			SizeF size = e.Graphics.MeasureString(this.testDescLabel.Text, this.testDescLabel.Font, this.testDescLabel.ClientSize.Width);
-			this.testDescPanel.Height = (int)Math.Ceiling(size.Height);
+			this.testDescPanel.Height = (int)Math.Ceiling(size.Height) + this.testDescPanel.Height - this.testDescPanel.ClientSize.Height;
 			this.Height = this.testDescPanel.Location.Y + this.testDescPanel.Height;
 		}
 
