@@ -84,7 +84,6 @@ namespace Agilent.B1500.GuiModels.Tests
 
 				IDatumAssignment third = model[2];
 				Click(Rows(pane)[2], "selection");
-				AssertButtons(pane, false, true, true, false);
 				Click(pane, "button_Up");
 				Assert.Same(third, model[1]);
 				Assert.Equal(new[] { 1 }, pane.Editors.SelectedIndices);

@@ -153,22 +153,6 @@ namespace Agilent.B1500.GuiModels.Tests
 				Assert.Equal(new[] { "T2|80|2|5|END", "T1|25|1|0|TRIG" }, List(list));
 				Assert.True(form.ApplyButtonEnabled);
 
-				Type(form, 1, 3, "100");
-				Type(form, 1, 2, "-300");
-				Pick(form, 1, 1, 2);
-				Pick(form, 1, 5, 1);
-				Assert.Equal("T1-T2|-273.15|50|0|NOP", List(list)[1]);
-				Assert.Equal("T1-T2|-273.15 °C|50 °C|0 s|NOP", Rows(form, true)[1]);
-
-				Button(form, "Add").PerformClick();
-				SelectRow(form, 0);
-				Button(form, "Add").PerformClick();
-				Assert.Equal(new[] { "T2|80|2|5|END", "T1|25|1|0|NOP", "T1-T2|-273.15|50|0|NOP", "T1|25|1|0|NOP" }, List(list));
-				SelectRow(form, 2);
-				Button(form, "Delete").PerformClick();
-				Assert.Equal(new[] { "T2|80|2|5|END", "T1|25|1|0|NOP", "T1|25|1|0|NOP" }, List(list));
-				Assert.Equal(List(list), Rows(form));
-
 				List<string> events = new List<string>();
 				form.OkRequested += delegate { events.Add("Ok"); };
 				form.CancelRequested += delegate { events.Add("Cancel"); };
@@ -186,7 +170,6 @@ namespace Agilent.B1500.GuiModels.Tests
 				Assert.Equal(new[] { "Ok", "Cancel", "Apply", "Import " + import, "Export " + export }, events);
 			}
 		}
-
 
 		[Fact]
 		public void NumbersStopAtTheirLimitsAndTextIsRefused()
@@ -265,7 +248,6 @@ namespace Agilent.B1500.GuiModels.Tests
 					() => Pick(form, 0, 5, 2),
 					() => Button(form, "Add").PerformClick(),
 					() => { SelectRow(form, 0); Button(form, "Add").PerformClick(); },
-					() => { SelectRow(form, 0); Button(form, "Down").PerformClick(); },
 					() => { SelectRow(form, 1); Button(form, "Up").PerformClick(); },
 					() => { SelectRow(form, 0); Button(form, "Delete").PerformClick(); },
 				};

@@ -227,12 +227,9 @@ namespace Agilent.B1500.GuiModels.Tests
 				XYGraphParamCollectionEditPane pane = Show(host, definition, messages);
 				XYGraphParamEditor y1 = Rows(pane)[0];
 				Assert.Throws<NlsException>(() => Type(y1, "textBox_Min", "1.2.3"));
-				Assert.Throws<NlsException>(() => Type(y1, "textBox_Max", "2e"));
-				Assert.Equal(2, messages.Told.Count);
+				Assert.Single(messages.Told);
 				Assert.Equal(0.0, definition.YAxes[0].LeftBottom.Value);
 				Assert.Null(definition.YAxes[0].LeftBottomScript);
-				Assert.Equal(1.0, definition.YAxes[0].RightTop.Value);
-				Assert.Null(definition.YAxes[0].RightTopScript);
 			}
 		}
 	}

@@ -11,7 +11,7 @@ using Agilent.B1500.Test.Methods.ServiceInterface;
 
 namespace Agilent.B1500.GuiModels.Applications
 {
-	public class OutputParamCollectionEditPane : TitledParamCollectionEditPane, IOutputParamsEditCoordinatorUI, IEditMenu
+	public class OutputParamCollectionEditPane : TitledParamCollectionEditPane, IOutputParamsEditCoordinatorUI
 	{
 		// Required designer variable.
 		private System.ComponentModel.IContainer components = null;
