@@ -168,6 +168,12 @@ namespace Agilent.B1500.GuiModels.Tests
 				ThroughFileDialog(Button(form, "Export..."), export);
 				File.Delete(import);
 				Assert.Equal(new[] { "Ok", "Cancel", "Apply", "Import " + import, "Export " + export }, events);
+
+				form.Lock = true;
+				Assert.False(Button(form, "Ok").Enabled);
+				Assert.False(Grid(form).Enabled);
+				form.Lock = false;
+				Assert.True(Button(form, "Add").Enabled);
 			}
 		}
 
@@ -223,6 +229,12 @@ namespace Agilent.B1500.GuiModels.Tests
 				SelectRow(form, 0);
 				Button(form, "Delete").PerformClick();
 				Assert.Equal(new[] { "T1|25|1|0|NOP", "T1|25|1|0|TRIG" }, List(list));
+				Assert.Equal(List(list), Rows(form));
+
+				// The Delete key removes the selected row, not all rows.
+				SelectRow(form, 0);
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grid(form), new object[] { new KeyEventArgs(Keys.Delete) });
+				Assert.Equal(new[] { "T1|25|1|0|TRIG" }, List(list));
 				Assert.Equal(List(list), Rows(form));
 
 				// The last row stays.

@@ -166,6 +166,11 @@ namespace Agilent.B1500.GuiModels.Tests
 				Find<CheckBox>(rows[0], "checkBox_AutoScale").Checked = false;
 				Assert.Equal(new[] { false, false, true, false }, rows.Select(row => row.AutoScale));
 				Assert.True(Find<TextBoxNumericField>(rows[1], "textBox_Max").Enabled);
+
+				// An axis joining group B ahead of its only member takes that member's auto scale.
+				Find<ComboBoxDescriptorField>(rows[3], "comboBox_Group").SelectedIndex = 2;
+				Find<ComboBoxDescriptorField>(rows[2], "comboBox_Group").SelectedIndex = 2;
+				Assert.False(rows[2].AutoScale);
 			}
 		}
 

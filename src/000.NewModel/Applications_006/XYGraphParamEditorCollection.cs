@@ -229,7 +229,7 @@ namespace Agilent.B1500.GuiModels.Applications
             foreach (object item in Controls)
             {
                 target = item as XYGraphParamEditor;
-                if (target != null && !target.IsGroupNone
+                if (target != null && !target.Equals(source) && !target.IsGroupNone
                     && target.GroupName == source.GroupName)
                 {
                     if (isSourceBase)

@@ -190,9 +190,9 @@ namespace Agilent.B1500.GuiModels.Applications
 		{
 			set 
 			{
-				this.editPanel.Enabled = value;
-				this.gridPanel.Enabled = value;
-				this.controlPanel.Enabled = value;
+				this.editPanel.Enabled = !value;
+				this.gridPanel.Enabled = !value;
+				this.controlPanel.Enabled = !value;
 			}
 		}
         DataGridCell ITextGrid.CurrentCell
@@ -675,6 +675,7 @@ namespace Agilent.B1500.GuiModels.Applications
         {
             DataGridCell predictionCell = this.CalcPositionAfterDeletion();
             this.SetCurrentCell(0, 0);
+            this.RemoveRows();
             this.UnSelectAll();
             this.UpdateColumnHeader();
             this.SetCurrentCell(predictionCell.RowNumber < this.CountEditableRow() ? predictionCell.RowNumber : predictionCell.RowNumber - 1 >= 0 ? predictionCell.RowNumber - 1 : 0, predictionCell.ColumnNumber < this.CountEditableColumn() ? predictionCell.ColumnNumber : predictionCell.ColumnNumber - 1 >= 0 ? predictionCell.ColumnNumber - 1 : 0);
