@@ -78,11 +78,11 @@ namespace Agilent.B1500.GuiModels.Applications
             {
                 if (value == null) return;
 
-                IQualifiedDouble newdVal = paramIO.LeftBottom;
+                IQualifiedDouble newValue = paramIO.LeftBottom;
 
-                newdVal.Value = value.Value;
+                newValue.Value = value.Value;
 
-                paramIO.LeftBottom = newdVal;
+                paramIO.LeftBottom = newValue;
             }
         }
 
@@ -93,11 +93,11 @@ namespace Agilent.B1500.GuiModels.Applications
             {
                 if (value == null) return;
 
-                IQualifiedDouble newdVal = paramIO.RightTop;
+                IQualifiedDouble newValue = paramIO.RightTop;
 
-                newdVal.Value = value.Value;
+                newValue.Value = value.Value;
 
-                paramIO.RightTop = newdVal;
+                paramIO.RightTop = newValue;
             }
         }
 
@@ -115,7 +115,7 @@ namespace Agilent.B1500.GuiModels.Applications
         {
             if (argDefinition == null)
             {
-                throw new System.ArgumentNullException("argDefinition");
+                throw new ArgumentNullException("argDefinition");
             }
             paramIO = argDefinition;
 
@@ -129,10 +129,9 @@ namespace Agilent.B1500.GuiModels.Applications
 
             // 空の場合は"(None)"の表記に入れ替える
             this.groupNameCandidates = new DescriptorSet();
-            string[] array = paramIO.GroupNames;
-            for (int i = 0; i < array.Length; i++)
+            foreach (string groupName in paramIO.GroupNames)
             {
-                this.groupNameCandidates.Add(GetGroupNameLabel(array[i]));
+                this.groupNameCandidates.Add(GetGroupNameLabel(groupName));
             }
         }
 
