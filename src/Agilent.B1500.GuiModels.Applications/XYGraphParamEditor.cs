@@ -39,8 +39,8 @@ namespace Agilent.B1500.GuiModels.Applications
             this.comboBox_Name.Coordinator.ValueChanged += new EventHandler(this.comboBox_Name_ValueChanged);
             this.comboBox_Group.Coordinator.ValueChanged += new EventHandler(this.comboBox_Group_ValueChanged);
             this.comboBox_Scale.Coordinator.ValueChanged += new EventHandler(this.comboBox_Scale_ValueChanged);
-            this.textBox_Min.Coordinator.ValueChanged += new EventHandler(this.comboBox_Min_ValueChanged);
-            this.textBox_Max.Coordinator.ValueChanged += new EventHandler(this.comboBox_Max_ValueChanged);
+            this.textBox_Min.Coordinator.ValueChanged += new EventHandler(this.textBox_Min_ValueChanged);
+            this.textBox_Max.Coordinator.ValueChanged += new EventHandler(this.textBox_Max_ValueChanged);
             this.checkBox_AutoScale.CheckedChanged += new EventHandler(this.checkBox_AutoScale_CheckedChanged);
 
             // Event that user clicked  the item:
@@ -465,8 +465,8 @@ namespace Agilent.B1500.GuiModels.Applications
                     this.textBox_Min.Coordinator.Proxy = this.proxy.MinProxy;
                     this.textBox_Max.Coordinator.Proxy = this.proxy.MaxProxy;
 
-                    autoScaleCheckedChanged += delegate(Object obj, ParamEditEventArgs e) {
-                        XYGraphParamEditor editor = obj as XYGraphParamEditor;
+                    autoScaleCheckedChanged += delegate(Object sender, ParamEditEventArgs e) {
+                        XYGraphParamEditor editor = sender as XYGraphParamEditor;
                         if (editor != null)
                         {
                             Boolean newValue = editor.checkBox_AutoScale.Checked;
@@ -734,7 +734,7 @@ namespace Agilent.B1500.GuiModels.Applications
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void comboBox_Min_ValueChanged(Object sender, EventArgs e)
+        private void textBox_Min_ValueChanged(Object sender, EventArgs e)
         {
             this.OnMinValueChanged();
         }
@@ -744,7 +744,7 @@ namespace Agilent.B1500.GuiModels.Applications
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void comboBox_Max_ValueChanged(Object sender, EventArgs e)
+        private void textBox_Max_ValueChanged(Object sender, EventArgs e)
         {
             this.OnMaxValueChanged();
         }
