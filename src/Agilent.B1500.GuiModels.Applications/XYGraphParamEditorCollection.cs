@@ -57,7 +57,7 @@ namespace Agilent.B1500.GuiModels.Applications
             XYGraphParamEditor newEditor = new XYGraphParamEditor();
             newEditor.Assign(argProxy as IGraphAxisParamProxy);
             newEditor.Item_Clicked += new ParamEditEventHandler(editor_Item_Clicked);
-            newEditor.NameValueChanged += new ParamEditEventHandler(editor_NameValueChanged); ;
+            newEditor.NameValueChanged += new ParamEditEventHandler(editor_NameValueChanged);
             newEditor.GroupValueChanged += new ParamEditEventHandler(editor_GroupValueChanged);
             newEditor.ScaleValueChanged += new ParamEditEventHandler(editor_ScaleValueChanged);
             newEditor.MinValueChanged += new ParamEditEventHandler(editor_MinValueChanged);
@@ -90,7 +90,7 @@ namespace Agilent.B1500.GuiModels.Applications
         {
             for (int i = 0; i < Count; ++i)
             {
-                this[i].Selected = (i == index) ? true : false;
+                this[i].Selected = (i == index);
             }
         }
         MenuStateList.UserAccountState userAccountState;
@@ -194,7 +194,7 @@ namespace Agilent.B1500.GuiModels.Applications
 
                 added_editor.AxisName = "Y" + cnt;
                 added_editor.SetEditMenu(userAccountState);
-                OnEditorAdded(added_editor as IParamEditorUI);
+                OnEditorAdded(added_editor);
             }
         }
         protected override void Editors_ControlRemoved(object sender, System.Windows.Forms.ControlEventArgs e)
