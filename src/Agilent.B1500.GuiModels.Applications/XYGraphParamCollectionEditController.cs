@@ -33,7 +33,7 @@ namespace Agilent.B1500.GuiModels.Applications
             uiYAxisEditors.Item_Clicked += 
                 new ParamEditEventHandler(uiYAxisEditors_Item_Clicked);
             
-            ((IXYGraphParamEditorUIManipulator)uiXAxisEditor).GroupNameEnabled = false;
+            uiXAxisEditor.GroupNameEnabled = false;
 
             itemizer = null;
             messenger = null;
@@ -43,19 +43,19 @@ namespace Agilent.B1500.GuiModels.Applications
         public void SetItemizer(IItemizer argItemizer)
         {
             itemizer = argItemizer;
-            ((IItemizing)uiXAxisEditor).SetItemizer(itemizer);
+            uiXAxisEditor.SetItemizer(itemizer);
             foreach (IXYGraphParamEditorUI editor in uiYAxisEditors)
             {
-                ((IItemizing)editor).SetItemizer(itemizer);
+                editor.SetItemizer(itemizer);
             }
         }
         public void SetMessenger(IMessenger argMessenger)
         {
             messenger = argMessenger;
-            ((IMessaging)uiXAxisEditor).SetMessenger(messenger);
+            uiXAxisEditor.SetMessenger(messenger);
             foreach (IXYGraphParamEditorUI editor in uiYAxisEditors)
             {
-                ((IMessaging)editor).SetMessenger(messenger);
+                editor.SetMessenger(messenger);
             }
         }
         public void SetKeypad(NumericKeyPad argKeypad)
@@ -116,8 +116,8 @@ namespace Agilent.B1500.GuiModels.Applications
         private int AddItem(GraphAxisParamProxy argProxy)
         {
             int idx = uiYAxisEditors.Add(argProxy);
-            ((IItemizing)uiYAxisEditors[idx]).SetItemizer(itemizer);
-            ((IMessaging)uiYAxisEditors[idx]).SetMessenger(messenger);
+            uiYAxisEditors[idx].SetItemizer(itemizer);
+            uiYAxisEditors[idx].SetMessenger(messenger);
             uiYAxisEditors[idx].SetKeypad(keypad);
 
             uiPane.Add_Enabled = (serviceParams != null) && 
