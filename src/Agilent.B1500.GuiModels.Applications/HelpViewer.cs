@@ -7,21 +7,21 @@ namespace Agilent.B1500.GuiModels.Applications
 {
     public class HelpViewer
     {
-        private static readonly string rootPath = System.Environment.GetEnvironmentVariable("SYSTEMROOT") ?? string.Empty;
+        private static readonly string rootPath = Environment.GetEnvironmentVariable("SYSTEMROOT") ?? string.Empty;
         private static readonly string commandPathName = IOSys.Path.Combine(rootPath, "hh.exe");
 
         private static WinFormSys.Form parentForm;
-        private static OnlineHelpProvider providr;
+        private static OnlineHelpProvider provider;
 
         public static void SetParentForm(WinFormSys.Form form)
         {
             parentForm = form;
-            providr = new OnlineHelpProvider();
+            provider = new OnlineHelpProvider();
         }
 
         public static void ShowMainHelp()
         {
-            string path = providr.HelpFilePath;
+            string path = provider.HelpFilePath;
 
             if (IOSys.File.Exists(path))
             {
