@@ -231,10 +231,10 @@ namespace Agilent.B1500.GuiModels.Applications {
                 new NumericProxy.GettingUnitMethod(GetCenterUnit));
         }
         private void SetCenterValue(IQualifiedDouble value) {
-            SetQdValue(grid.CurrentCell.RowNumber, 2, value, centerMin, centerMax);
+            SetQdValue(grid.CurrentCell.RowNumber, (int)Column.Center, value, centerMin, centerMax);
         }
         private IQualifiedDouble GetCenterValue() {
-            return GetQdValue(grid.CurrentCell.RowNumber, 2);
+            return GetQdValue(grid.CurrentCell.RowNumber, (int)Column.Center);
         }
         private string GetCenterUnit() {
             return unit;
@@ -249,10 +249,10 @@ namespace Agilent.B1500.GuiModels.Applications {
                 new NumericProxy.GettingUnitMethod(GetRadiusUnit));
         }
         private void SetRadiusValue(IQualifiedDouble value) {
-            SetQdValue(grid.CurrentCell.RowNumber, 3, value, radiusMin, radiusMax);
+            SetQdValue(grid.CurrentCell.RowNumber, (int)Column.Radius, value, radiusMin, radiusMax);
         }
         private IQualifiedDouble GetRadiusValue() {
-            return GetQdValue(grid.CurrentCell.RowNumber, 3);
+            return GetQdValue(grid.CurrentCell.RowNumber, (int)Column.Radius);
         }
         private string GetRadiusUnit() {
             return unit;
@@ -267,10 +267,10 @@ namespace Agilent.B1500.GuiModels.Applications {
                 new NumericProxy.GettingUnitMethod(GetDelayUnit));
         }
         private void SetDelayValue(IQualifiedDouble value) {
-            SetQdValue(grid.CurrentCell.RowNumber, 4, value, delayMin, delayMax);
+            SetQdValue(grid.CurrentCell.RowNumber, (int)Column.Delay, value, delayMin, delayMax);
         }
         private IQualifiedDouble GetDelayValue() {
-            return GetQdValue(grid.CurrentCell.RowNumber, 4);
+            return GetQdValue(grid.CurrentCell.RowNumber, (int)Column.Delay);
         }
         string GetDelayUnit() {
             return unit;
@@ -285,16 +285,16 @@ namespace Agilent.B1500.GuiModels.Applications {
                 new DescriptorProxy.EnumeratingMethod(EnumTemp));
         }
         private void SetTempValue(IDescriptor value) {
-            SetValue(grid.CurrentCell.RowNumber, 1, value.ToString());
+            SetValue(grid.CurrentCell.RowNumber, (int)Column.Temp, value.ToString());
         }
         private IDescriptor GetTempValue() {
-            return Temperatures.FindInSet(GetValue(grid.CurrentCell.RowNumber, 1));
+            return Temperatures.FindInSet(GetValue(grid.CurrentCell.RowNumber, (int)Column.Temp));
         }
         private void SetTempScript(string value) {
-            SetValue(grid.CurrentCell.RowNumber, 1, value);
+            SetValue(grid.CurrentCell.RowNumber, (int)Column.Temp, value);
         }
         private string GetTempScript() {
-            return GetValue(grid.CurrentCell.RowNumber, 1);
+            return GetValue(grid.CurrentCell.RowNumber, (int)Column.Temp);
         }
         private IDescriptorSet EnumTemp() {
             return Temperatures.Set;
@@ -309,16 +309,16 @@ namespace Agilent.B1500.GuiModels.Applications {
                 new DescriptorProxy.EnumeratingMethod(EnumAction));
         }
         private void SetActionValue(IDescriptor value) {
-            SetValue(grid.CurrentCell.RowNumber, 5, value.ToString());
+            SetValue(grid.CurrentCell.RowNumber, (int)Column.Action, value.ToString());
         }
         private IDescriptor GetActionValue() {
-            return Actions.FindInSet(GetValue(grid.CurrentCell.RowNumber, 5));
+            return Actions.FindInSet(GetValue(grid.CurrentCell.RowNumber, (int)Column.Action));
         }
         private void SetActionScript(string value) {
-            SetValue(grid.CurrentCell.RowNumber, 5, value);
+            SetValue(grid.CurrentCell.RowNumber, (int)Column.Action, value);
         }
         private string GetActionScript() {
-            return GetValue(grid.CurrentCell.RowNumber, 5);
+            return GetValue(grid.CurrentCell.RowNumber, (int)Column.Action);
         }
         private IDescriptorSet EnumAction() {
             return Actions.Set;
