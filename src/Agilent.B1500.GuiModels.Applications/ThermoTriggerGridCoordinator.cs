@@ -343,35 +343,35 @@ namespace Agilent.B1500.GuiModels.Applications {
         }
 
         private void SetValue(int dim1Index, int dim2Index, string value) {
-            ThermoTrigger table = workTable[dim1Index - 1];
+            ThermoTrigger trigger = workTable[dim1Index - 1];
             switch ((Column)dim2Index) {
                 case Column.Temp:
-                    if (table.Temp != value) {
-                        table.Temp = value;
+                    if (trigger.Temp != value) {
+                        trigger.Temp = value;
                         EnableGridCommitting();
                     }
                     break;
                 case Column.Center:
-                    if (table.Center != value) {
-                        table.Center = value;
+                    if (trigger.Center != value) {
+                        trigger.Center = value;
                         EnableGridCommitting();
                     }
                     break;
                 case Column.Radius:
-                    if (table.Radius != value) {
-                        table.Radius = value;
+                    if (trigger.Radius != value) {
+                        trigger.Radius = value;
                         EnableGridCommitting();
                     }
                     break;
                 case Column.Delay:
-                    if (table.Delay != value) {
-                        table.Delay = value;
+                    if (trigger.Delay != value) {
+                        trigger.Delay = value;
                         EnableGridCommitting();
                     }
                     break;
                 case Column.Action:
-                    if (table.Action != value) {
-                        table.Action = value;
+                    if (trigger.Action != value) {
+                        trigger.Action = value;
                         EnableGridCommitting();
                     }
                     break;
@@ -449,18 +449,18 @@ namespace Agilent.B1500.GuiModels.Applications {
         }
         void UpDimension1(int index) {
             if (0 < index) {
-                var temp = workTable[index];
+                var trigger = workTable[index];
                 workTable.RemoveAt(index);
-                workTable.Insert(index - 1, temp);
+                workTable.Insert(index - 1, trigger);
                 SetGridCells(index, index + 1, 1, thermoTriggerItemCount);
                 EnableGridCommitting();
             }
         }
         void DownDimension1(int index) {
             if (index < workTable.Count - 1) {
-                var temp = workTable[index];
+                var trigger = workTable[index];
                 workTable.RemoveAt(index);
-                workTable.Insert(index + 1, temp);
+                workTable.Insert(index + 1, trigger);
                 SetGridCells(index + 1, index + 2, 1, thermoTriggerItemCount);
                 EnableGridCommitting();
             }
