@@ -514,7 +514,6 @@ namespace Agilent.B1500.GuiModels.Applications {
         }
         private void CurrentFieldCoordinator_ValueChanged(object sender, EventArgs args) {
             SetGridCell(grid.CurrentCell.RowNumber, grid.CurrentCell.ColumnNumber);
-            var rect = grid.Selection;
         }
 #endregion // grid
 
