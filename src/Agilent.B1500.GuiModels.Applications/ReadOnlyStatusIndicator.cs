@@ -6,24 +6,24 @@ namespace Agilent.B1500.GuiModels.Applications
 {
 	public class ReadOnlyStatusIndicator : StatusBarPanel, IReadOnlyStatusIndicator
 	{
-		#region ̈E萔E
+		#region Constants
 		private const string TextReadOnlyOn = "Read Only ON";
 		private const string TextReadOnlyOff = "Read Only OFF";
 		private const string ToolTipTextReadOnlyOn = "Read Only ON";
 		private const string ToolTipTextReadOnlyOff = "Read Only OFF";
 		#endregion
 		
-		#region ̃o
+		#region Fields
 		private Icon readOnlyOffIcon;
 		private Icon readOnlyOnIcon;
 		private bool applied;
 		#endregion
 
-		#region BiLfUC [uBNGgEfUC 
+		#region Designer variables
 		private System.ComponentModel.IContainer components;
 		#endregion
 
-		#region l       
+		#region Constructor
 		public ReadOnlyStatusIndicator() : base()
 		{
 			this.applied = false;
@@ -84,7 +84,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			}
 		}
 
-		#region WIxubŵف
+		#region Clean-up
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing) 
@@ -96,7 +96,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 
-		#region Œ䒠U伕擉・C 
+		#region Component Designer generated code
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
