@@ -117,7 +117,7 @@ namespace Agilent.B1500.GuiModels.Applications {
 		public string Description {
 			get { return this.testDescLabel.Text; }
 			set {
-				filter.SetText((value == null ? string.Empty : value));
+				filter.SetText(value == null ? string.Empty : value);
 				this.testDescLabel.Text = this.GetStringByLine(filter.GetProperText());
 				base.Invalidate();
 			}

@@ -27,7 +27,7 @@ namespace Agilent.B1500.GuiModels.Applications
         }
         private void InitializeComponent()
         {
-            components = (new System.ComponentModel.Container());
+            components = new System.ComponentModel.Container();
         }
     }
 }
