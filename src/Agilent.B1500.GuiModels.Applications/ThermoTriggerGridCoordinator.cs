@@ -231,10 +231,10 @@ namespace Agilent.B1500.GuiModels.Applications {
                 new NumericProxy.GettingUnitMethod(GetCenterUnit));
         }
         private void SetCenterValue(IQualifiedDouble value) {
-            SetQdValue(grid.CurrentCell.RowNumber, 2, value, centerMin, centerMax);
+            SetQdValue(grid.CurrentCell.RowNumber, (int)Column.Center, value, centerMin, centerMax);
         }
         private IQualifiedDouble GetCenterValue() {
-            return GetQdValue(grid.CurrentCell.RowNumber, 2);
+            return GetQdValue(grid.CurrentCell.RowNumber, (int)Column.Center);
         }
         private string GetCenterUnit() {
             return unit;
@@ -249,10 +249,10 @@ namespace Agilent.B1500.GuiModels.Applications {
                 new NumericProxy.GettingUnitMethod(GetRadiusUnit));
         }
         private void SetRadiusValue(IQualifiedDouble value) {
-            SetQdValue(grid.CurrentCell.RowNumber, 3, value, radiusMin, radiusMax);
+            SetQdValue(grid.CurrentCell.RowNumber, (int)Column.Radius, value, radiusMin, radiusMax);
         }
         private IQualifiedDouble GetRadiusValue() {
-            return GetQdValue(grid.CurrentCell.RowNumber, 3);
+            return GetQdValue(grid.CurrentCell.RowNumber, (int)Column.Radius);
         }
         private string GetRadiusUnit() {
             return unit;
@@ -267,10 +267,10 @@ namespace Agilent.B1500.GuiModels.Applications {
                 new NumericProxy.GettingUnitMethod(GetDelayUnit));
         }
         private void SetDelayValue(IQualifiedDouble value) {
-            SetQdValue(grid.CurrentCell.RowNumber, 4, value, delayMin, delayMax);
+            SetQdValue(grid.CurrentCell.RowNumber, (int)Column.Delay, value, delayMin, delayMax);
         }
         private IQualifiedDouble GetDelayValue() {
-            return GetQdValue(grid.CurrentCell.RowNumber, 4);
+            return GetQdValue(grid.CurrentCell.RowNumber, (int)Column.Delay);
         }
         string GetDelayUnit() {
             return unit;
@@ -285,16 +285,16 @@ namespace Agilent.B1500.GuiModels.Applications {
                 new DescriptorProxy.EnumeratingMethod(EnumTemp));
         }
         private void SetTempValue(IDescriptor value) {
-            SetValue(grid.CurrentCell.RowNumber, 1, value.ToString());
+            SetValue(grid.CurrentCell.RowNumber, (int)Column.Temp, value.ToString());
         }
         private IDescriptor GetTempValue() {
-            return Temperatures.FindInSet(GetValue(grid.CurrentCell.RowNumber, 1));
+            return Temperatures.FindInSet(GetValue(grid.CurrentCell.RowNumber, (int)Column.Temp));
         }
         private void SetTempScript(string value) {
-            SetValue(grid.CurrentCell.RowNumber, 1, value);
+            SetValue(grid.CurrentCell.RowNumber, (int)Column.Temp, value);
         }
         private string GetTempScript() {
-            return GetValue(grid.CurrentCell.RowNumber, 1);
+            return GetValue(grid.CurrentCell.RowNumber, (int)Column.Temp);
         }
         private IDescriptorSet EnumTemp() {
             return Temperatures.Set;
@@ -309,16 +309,16 @@ namespace Agilent.B1500.GuiModels.Applications {
                 new DescriptorProxy.EnumeratingMethod(EnumAction));
         }
         private void SetActionValue(IDescriptor value) {
-            SetValue(grid.CurrentCell.RowNumber, 5, value.ToString());
+            SetValue(grid.CurrentCell.RowNumber, (int)Column.Action, value.ToString());
         }
         private IDescriptor GetActionValue() {
-            return Actions.FindInSet(GetValue(grid.CurrentCell.RowNumber, 5));
+            return Actions.FindInSet(GetValue(grid.CurrentCell.RowNumber, (int)Column.Action));
         }
         private void SetActionScript(string value) {
-            SetValue(grid.CurrentCell.RowNumber, 5, value);
+            SetValue(grid.CurrentCell.RowNumber, (int)Column.Action, value);
         }
         private string GetActionScript() {
-            return GetValue(grid.CurrentCell.RowNumber, 5);
+            return GetValue(grid.CurrentCell.RowNumber, (int)Column.Action);
         }
         private IDescriptorSet EnumAction() {
             return Actions.Set;
@@ -343,35 +343,35 @@ namespace Agilent.B1500.GuiModels.Applications {
         }
 
         private void SetValue(int dim1Index, int dim2Index, string value) {
-            ThermoTrigger table = workTable[dim1Index - 1];
+            ThermoTrigger trigger = workTable[dim1Index - 1];
             switch ((Column)dim2Index) {
                 case Column.Temp:
-                    if (table.Temp != value) {
-                        table.Temp = value;
+                    if (trigger.Temp != value) {
+                        trigger.Temp = value;
                         EnableGridCommitting();
                     }
                     break;
                 case Column.Center:
-                    if (table.Center != value) {
-                        table.Center = value;
+                    if (trigger.Center != value) {
+                        trigger.Center = value;
                         EnableGridCommitting();
                     }
                     break;
                 case Column.Radius:
-                    if (table.Radius != value) {
-                        table.Radius = value;
+                    if (trigger.Radius != value) {
+                        trigger.Radius = value;
                         EnableGridCommitting();
                     }
                     break;
                 case Column.Delay:
-                    if (table.Delay != value) {
-                        table.Delay = value;
+                    if (trigger.Delay != value) {
+                        trigger.Delay = value;
                         EnableGridCommitting();
                     }
                     break;
                 case Column.Action:
-                    if (table.Action != value) {
-                        table.Action = value;
+                    if (trigger.Action != value) {
+                        trigger.Action = value;
                         EnableGridCommitting();
                     }
                     break;
@@ -449,18 +449,18 @@ namespace Agilent.B1500.GuiModels.Applications {
         }
         void UpDimension1(int index) {
             if (0 < index) {
-                var temp = workTable[index];
+                var trigger = workTable[index];
                 workTable.RemoveAt(index);
-                workTable.Insert(index - 1, temp);
+                workTable.Insert(index - 1, trigger);
                 SetGridCells(index, index + 1, 1, thermoTriggerItemCount);
                 EnableGridCommitting();
             }
         }
         void DownDimension1(int index) {
             if (index < workTable.Count - 1) {
-                var temp = workTable[index];
+                var trigger = workTable[index];
                 workTable.RemoveAt(index);
-                workTable.Insert(index + 1, temp);
+                workTable.Insert(index + 1, trigger);
                 SetGridCells(index + 1, index + 2, 1, thermoTriggerItemCount);
                 EnableGridCommitting();
             }
@@ -514,7 +514,6 @@ namespace Agilent.B1500.GuiModels.Applications {
         }
         private void CurrentFieldCoordinator_ValueChanged(object sender, EventArgs args) {
             SetGridCell(grid.CurrentCell.RowNumber, grid.CurrentCell.ColumnNumber);
-            var rect = grid.Selection;
         }
 #endregion // grid
 
