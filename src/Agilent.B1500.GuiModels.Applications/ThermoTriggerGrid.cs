@@ -572,26 +572,26 @@ namespace Agilent.B1500.GuiModels.Applications
         #region Adding a row
         private void MakeColumns()
         {
-			System.Collections.ArrayList mappingNames = new System.Collections.ArrayList();
+			System.Collections.ArrayList columns = new System.Collections.ArrayList();
 			System.Collections.ArrayList columnStyles = new System.Collections.ArrayList();
             DataColumn newColumn;
 			newColumn = new DataColumn(this.CreateUniqueName());
-			mappingNames.Add(newColumn);
+			columns.Add(newColumn);
 			columnStyles.Add(this.CreateDescriptorStyle(this.tempField, newColumn.ColumnName));
             newColumn = new DataColumn(this.CreateUniqueName());
-			mappingNames.Add(newColumn);
+			columns.Add(newColumn);
 			columnStyles.Add(this.CreateNumericStyle(this.centerField, newColumn.ColumnName));
             newColumn = new DataColumn(this.CreateUniqueName());
-            mappingNames.Add(newColumn);
+            columns.Add(newColumn);
             columnStyles.Add(this.CreateNumericStyle(this.radiusField, newColumn.ColumnName));
             newColumn = new DataColumn(this.CreateUniqueName());
-            mappingNames.Add(newColumn);
+            columns.Add(newColumn);
             columnStyles.Add(this.CreateNumericStyle(this.delayField, newColumn.ColumnName));
             newColumn = new DataColumn(this.CreateUniqueName());
-            mappingNames.Add(newColumn);
+            columns.Add(newColumn);
             columnStyles.Add(this.CreateDescriptorStyle(this.actionField, newColumn.ColumnName));
 			this.tableStyle.GridColumnStyles.AddRange((DataGridTextBoxColumn[])columnStyles.ToArray(typeof(DataGridTextBoxColumn)));
-			this.table.Columns.AddRange((DataColumn[])mappingNames.ToArray(typeof(DataColumn)));
+			this.table.Columns.AddRange((DataColumn[])columns.ToArray(typeof(DataColumn)));
         }
         private DataGridNumericTextFieldColumn CreateNumericStyle(TextBoxNumericField currentField, string mappingName)
 		{
@@ -687,7 +687,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			if (this.CanColumnsRemove(count))
 			{
 				int columnIndex = this.tableStyle.GridColumnStyles.Count - 1;
-				for (int removeConunt = 0; removeConunt < count; removeConunt++)
+				for (int removeCount = 0; removeCount < count; removeCount++)
 				{
 					this.RemoveColumn(columnIndex);
 					columnIndex--;
@@ -743,7 +743,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			if (this.CanRowsRemove(count))
 			{
 				int rowIndex = this.table.Rows.Count - 1;
-				for (int removeConunt=0; removeConunt<count; removeConunt++)
+				for (int removeCount=0; removeCount<count; removeCount++)
 				{
 					this.table.Rows.RemoveAt(rowIndex);
 					rowIndex--;
@@ -1267,8 +1267,8 @@ private void SelectCell()
             }
             //
             // selected rows
-            int selectColumnStart = this.GetFirstSelectionOfRow();
-            if (selectColumnStart >= 0)
+            int selectRowStart = this.GetFirstSelectionOfRow();
+            if (selectRowStart >= 0)
             {
                 int changeAmount = 0;
                 for (int rowIndex = 0; rowIndex < predictionCell.RowNumber; rowIndex++)
@@ -1512,8 +1512,8 @@ private void SelectCell()
         private void DrawRowHeaderName(System.Drawing.Graphics graphics, Rectangle drawBounds, int rowIndex)
         {
             string tagHeader = this.IsCreatableRow(rowIndex) ? ThermoTriggerGrid.lineCreatorSymbol : (rowIndex + 1).ToString();
-            int view = this.dataGrid.RowHeaderWidth - graphics.MeasureString(tagHeader, this.dataGrid.HeaderFont).ToSize().Width;
-            drawBounds.X = drawBounds.Width > view ? view : drawBounds.X;
+            int rightAlignedX = this.dataGrid.RowHeaderWidth - graphics.MeasureString(tagHeader, this.dataGrid.HeaderFont).ToSize().Width;
+            drawBounds.X = drawBounds.Width > rightAlignedX ? rightAlignedX : drawBounds.X;
             graphics.DrawString(tagHeader, this.dataGrid.HeaderFont, new SolidBrush(this.dataGrid.ForeColor), drawBounds);
 
         }
