@@ -1841,55 +1841,55 @@ private void SelectCell()
         /// </summary>
         public class GridConstraint : IGridConstraint
 		{
-			private Dimension dimension1;
-			private Dimension dimension2;
+			private Dimension rowDimension;
+			private Dimension columnDimension;
 			public GridConstraint()
 			{
-                this.dimension1 = new Dimension();
-				this.dimension2 = new Dimension();
+                this.rowDimension = new Dimension();
+				this.columnDimension = new Dimension();
 			}
 			public int RowMinValue
 			{
 				get
 				{
-					return this.dimension1.Min;
+					return this.rowDimension.Min;
 				}
 				set
 				{
-					this.dimension1.Min = value;
+					this.rowDimension.Min = value;
 				}
 			}
 			public int RowMaxValue
 			{
 				get
 				{
-					return this.dimension1.Max;
+					return this.rowDimension.Max;
 				}
 				set
 				{
-					this.dimension1.Max = value;
+					this.rowDimension.Max = value;
 				}
 			}
 			public int ColumnMinValue
 			{
 				get
 				{
-					return this.dimension2.Min;
+					return this.columnDimension.Min;
 				}
 				set
 				{
-					this.dimension2.Min = value;
+					this.columnDimension.Min = value;
 				}
 			}
 			public int ColumnMaxValue
 			{
 				get
 				{
-					return this.dimension2.Max;
+					return this.columnDimension.Max;
 				}
 				set
 				{
-					this.dimension2.Max = value;
+					this.columnDimension.Max = value;
 				}
 			}
 		}
