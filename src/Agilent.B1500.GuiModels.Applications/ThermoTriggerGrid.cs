@@ -25,8 +25,8 @@ namespace Agilent.B1500.GuiModels.Applications
             //
             // The processing of constructor will be written after this.
             //
-            this.Load += new System.EventHandler(this.TextNumericGrid_Load);
-            this.VisibleChanged += new System.EventHandler(this.TextNumericGrid_VisibleChanged);
+            this.Load += new System.EventHandler(this.ThermoTriggerGrid_Load);
+            this.VisibleChanged += new System.EventHandler(this.ThermoTriggerGrid_VisibleChanged);
 			this.dataGrid.CurrentCellChanging += new System.ComponentModel.CancelEventHandler(this.dataGrid_CurrentCellChanging);
 			this.dataGrid.CurrentCellChanged += new System.EventHandler(this.dataGrid_CurrentCellChanged);
 			this.dataGrid.Validating += new System.ComponentModel.CancelEventHandler(this.dataGrid_Validating);
@@ -1537,11 +1537,11 @@ private void SelectCell()
         #endregion
         #endregion
 		#region Global events
-        private void TextNumericGrid_Load(object sender, EventArgs args)
+        private void ThermoTriggerGrid_Load(object sender, EventArgs args)
         {
             this.SetCurrentFieldBounds(this.dataGrid.GetCurrentCellBounds());
         }
-		private void TextNumericGrid_VisibleChanged(object sender, EventArgs e)
+		private void ThermoTriggerGrid_VisibleChanged(object sender, EventArgs e)
 		{
 			if(this.Visible)
 			{
