@@ -520,11 +520,11 @@ namespace Agilent.B1500.GuiModels.Applications
             {
                 this.actionField.Visible = false;
             }
-            this.tempField.Visible = columnIndex == 0 ? true : false;
-            this.centerField.Visible = columnIndex == 1 ? true : false;
-            this.radiusField.Visible = columnIndex == 2 ? true : false;
-            this.delayField.Visible = columnIndex == 3 ? true : false;
-            this.actionField.Visible = columnIndex == 4 ? true : false;
+            this.tempField.Visible = columnIndex == 0;
+            this.centerField.Visible = columnIndex == 1;
+            this.radiusField.Visible = columnIndex == 2;
+            this.delayField.Visible = columnIndex == 3;
+            this.actionField.Visible = columnIndex == 4;
         }
         private void SetCell(string value)
         {
@@ -1057,8 +1057,7 @@ private void SelectCell()
 			{
 				return false;
 			}
-			bool canAdd = this.CanRowAdd(1);
-			return (canAdd && selectStart == this.GetEndSelectionOfRow());
+			return (this.CanRowAdd(1) && selectStart == this.GetEndSelectionOfRow());
 		}
 		private bool CanColumnAdd(int additionalColumnCount)
 		{
