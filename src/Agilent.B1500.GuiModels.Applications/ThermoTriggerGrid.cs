@@ -19,11 +19,11 @@ namespace Agilent.B1500.GuiModels.Applications
 		public ThermoTriggerGrid() : base()
 		{
             //
-            // The designared key is necessary to support a designer of Windows form.
+            // Required for Windows Form Designer support.
             //
             InitializeComponent();
             //
-            // The processing of constructor will be written after this.
+            // Constructor code after InitializeComponent follows.
             //
             this.Load += new System.EventHandler(this.ThermoTriggerGrid_Load);
             this.VisibleChanged += new System.EventHandler(this.ThermoTriggerGrid_VisibleChanged);
@@ -91,7 +91,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 		#region Events
-		#region AutoForm, Do not modify the code in this method。
+		#region AutoForm, Do not modify the code in this method.
 		public event System.ComponentModel.CancelEventHandler CurrentCellChanging
 		{
 			add { this.onCurrentCellChanging += value; }
@@ -180,7 +180,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		#endregion
 		#endregion
 		#region Properties
-		#region AutoForm, Do not modify the code in this method。
+		#region AutoForm, Do not modify the code in this method.
 		public bool ApplyButtonEnabled
 		{
 			get { return this.button_Apply.Enabled; }
@@ -353,7 +353,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 		#region Operations
-		#region AutoForm, Do not modify the code in this method。
+		#region AutoForm, Do not modify the code in this method.
 		public DialogResult ShowDialog()
 		{
 			return base.ShowDialog();
@@ -406,7 +406,7 @@ namespace Agilent.B1500.GuiModels.Applications
             this.SetCurrentCell(row, this.currentCell.ColumnNumber);
 		}
 		#endregion
-		#region Editting cells
+		#region Editing cells
         private void SetEditSize(DataGridSize editSize)
         {
             this.SetEditColumns(editSize.Column);
@@ -780,7 +780,7 @@ namespace Agilent.B1500.GuiModels.Applications
             {
                 this.SetCurrentCell(predictionCell.RowNumber - 1, predictionCell.ColumnNumber);
             }
-			// removal a row.
+			// remove the row.
             int index = this.GetIndexOf(row);
 			this.table.Rows.RemoveAt(index);
             this.onRowChange(this, new GridCollectionChangeEventArgs(CollectionChangeAction.Remove, index));
@@ -1284,7 +1284,7 @@ private void SelectCell()
         private void AdjustCurrentField()
         {
             //
-            // It checks that first clipping position it is in range or not.
+            // Check whether the current cell lies in the visible range.
             if (this.dataGrid.RowHeaderWidth <= this.dataGrid.GetCellBounds(this.dataGrid.CurrentCell.RowNumber, this.dataGrid.CurrentCell.ColumnNumber).X)
             {
                 if (this.dataGrid.CurrentCell.RowNumber >= this.GetFirstVisibleRow())
@@ -1300,7 +1300,7 @@ private void SelectCell()
                 }
             }
             //
-            //  Hide the text lock position.
+            // Move the field out of sight.
             this.SetCurrentFieldLocation(); 
         }
         private int GetFirstVisibleRow()
@@ -1399,7 +1399,7 @@ private void SelectCell()
 				graphics, 
 				fillBounds, 
 				System.Drawing.SystemColors.ControlLightLight);
-			// Draw deep-rooted line.
+			// Draw shade line.
 			this.DrawShadeSideLine(
 				graphics, 
 				fillBounds, 
@@ -1419,7 +1419,7 @@ private void SelectCell()
 				graphics, 
 				fillBounds, 
 				System.Drawing.SystemColors.ControlLightLight);
-			// Draw deep-rooted line.
+			// Draw shade line.
 			this.DrawShadeSideLine(
 				graphics, 
 				fillBounds, 
@@ -1439,7 +1439,7 @@ private void SelectCell()
 				graphics, 
 				fillBounds, 
 				System.Drawing.SystemColors.ControlDarkDark);
-			// Draw deep-rooted line.
+			// Draw shade line.
 			this.DrawShadeSideLine(
 				graphics, 
 				fillBounds, 
@@ -1460,7 +1460,7 @@ private void SelectCell()
 				graphics, 
 				fillBounds, 
 				System.Drawing.SystemColors.ControlLightLight);
-			// Draw deep-rooted line.
+			// Draw shade line.
 			this.DrawShadeSideLine(
 				graphics, 
 				fillBounds, 
@@ -1481,7 +1481,7 @@ private void SelectCell()
 				graphics, 
 				fillBounds, 
 				System.Drawing.SystemColors.ControlDarkDark);
-			// Draw deep-rooted line.
+			// Draw shade line.
 			this.DrawShadeSideLine(
 				graphics, 
 				fillBounds, 
@@ -1561,8 +1561,8 @@ private void SelectCell()
 			this.onCurrentCellChanging(this, args);
 			if (!args.Cancel)
 			{
-				// It changes preceding option for column header.
-				// It cancels the option for time and column header appearance.
+				// Cancel the earlier selection of columns and rows
+				// and update the column header appearance.
 				this.UnSelectColumns();
 				this.UpdateColumnHeader();
 				this.UnSelectRows();

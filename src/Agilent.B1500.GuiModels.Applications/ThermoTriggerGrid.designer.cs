@@ -16,10 +16,10 @@ namespace Agilent.B1500.GuiModels.Applications
 			base.Dispose(disposing);
 		}
 		#region Component Designer generated code
-		#region AutoForm，请勿修改此方法中的代码。
+		#region AutoForm, Do not modify the code in this method.
 		/// <summary>
-        /// 设计器支持所需的方法 - 不要
-		/// 使用代码编辑器修改此方法的内容。
+        /// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
 		/// </summary>
 		private void InitializeComponent()
 		{
@@ -276,7 +276,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		private ComboBoxDescriptorField actionField;
 		private string[] headerStrings;
 		private ThermoTriggerGridCoordinator coordinator;
-		#region AutoForm, Do not modify the code in this method。
+		#region AutoForm, Do not modify the code in this method.
 		private event System.ComponentModel.CancelEventHandler		onCurrentCellChanging;
 		private event System.EventHandler							onCurrentCellChanged;
 		private event GridCollectionChangeEventHandler				onRowChange;
