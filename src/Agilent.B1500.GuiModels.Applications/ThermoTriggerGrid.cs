@@ -833,7 +833,7 @@ namespace Agilent.B1500.GuiModels.Applications
             }
         }
         #endregion
-private void SelectCell()
+        private void SelectCell()
         {
             this.SetCurrentFieldBounds(this.dataGrid.GetCurrentCellBounds());
             this.currentCell = this.dataGrid.CurrentCell;
