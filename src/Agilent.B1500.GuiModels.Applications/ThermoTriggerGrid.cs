@@ -19,14 +19,14 @@ namespace Agilent.B1500.GuiModels.Applications
 		public ThermoTriggerGrid() : base()
 		{
             //
-            // The designared key is necessary to support a designer of Windows form.
+            // Required for Windows Form Designer support.
             //
             InitializeComponent();
             //
-            // The processing of constructor will be written after this.
+            // Constructor code after InitializeComponent follows.
             //
-            this.Load += new System.EventHandler(this.TextNumericGrid_Load);
-            this.VisibleChanged += new System.EventHandler(this.TextNumericGrid_VisibleChanged);
+            this.Load += new System.EventHandler(this.ThermoTriggerGrid_Load);
+            this.VisibleChanged += new System.EventHandler(this.ThermoTriggerGrid_VisibleChanged);
 			this.dataGrid.CurrentCellChanging += new System.ComponentModel.CancelEventHandler(this.dataGrid_CurrentCellChanging);
 			this.dataGrid.CurrentCellChanged += new System.EventHandler(this.dataGrid_CurrentCellChanged);
 			this.dataGrid.Validating += new System.ComponentModel.CancelEventHandler(this.dataGrid_Validating);
@@ -91,7 +91,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 		#region Events
-		#region AutoForm, Do not modify the code in this method。
+		#region AutoForm, Do not modify the code in this method.
 		public event System.ComponentModel.CancelEventHandler CurrentCellChanging
 		{
 			add { this.onCurrentCellChanging += value; }
@@ -180,7 +180,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		#endregion
 		#endregion
 		#region Properties
-		#region AutoForm, Do not modify the code in this method。
+		#region AutoForm, Do not modify the code in this method.
 		public bool ApplyButtonEnabled
 		{
 			get { return this.button_Apply.Enabled; }
@@ -353,7 +353,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 		#region Operations
-		#region AutoForm, Do not modify the code in this method。
+		#region AutoForm, Do not modify the code in this method.
 		public DialogResult ShowDialog()
 		{
 			return base.ShowDialog();
@@ -406,7 +406,7 @@ namespace Agilent.B1500.GuiModels.Applications
             this.SetCurrentCell(row, this.currentCell.ColumnNumber);
 		}
 		#endregion
-		#region Editting cells
+		#region Editing cells
         private void SetEditSize(DataGridSize editSize)
         {
             this.SetEditColumns(editSize.Column);
@@ -520,11 +520,11 @@ namespace Agilent.B1500.GuiModels.Applications
             {
                 this.actionField.Visible = false;
             }
-            this.tempField.Visible = columnIndex == 0 ? true : false;
-            this.centerField.Visible = columnIndex == 1 ? true : false;
-            this.radiusField.Visible = columnIndex == 2 ? true : false;
-            this.delayField.Visible = columnIndex == 3 ? true : false;
-            this.actionField.Visible = columnIndex == 4 ? true : false;
+            this.tempField.Visible = columnIndex == 0;
+            this.centerField.Visible = columnIndex == 1;
+            this.radiusField.Visible = columnIndex == 2;
+            this.delayField.Visible = columnIndex == 3;
+            this.actionField.Visible = columnIndex == 4;
         }
         private void SetCell(string value)
         {
@@ -572,26 +572,26 @@ namespace Agilent.B1500.GuiModels.Applications
         #region Adding a row
         private void MakeColumns()
         {
-			System.Collections.ArrayList mappingNames = new System.Collections.ArrayList();
+			System.Collections.ArrayList columns = new System.Collections.ArrayList();
 			System.Collections.ArrayList columnStyles = new System.Collections.ArrayList();
             DataColumn newColumn;
 			newColumn = new DataColumn(this.CreateUniqueName());
-			mappingNames.Add(newColumn);
+			columns.Add(newColumn);
 			columnStyles.Add(this.CreateDescriptorStyle(this.tempField, newColumn.ColumnName));
             newColumn = new DataColumn(this.CreateUniqueName());
-			mappingNames.Add(newColumn);
+			columns.Add(newColumn);
 			columnStyles.Add(this.CreateNumericStyle(this.centerField, newColumn.ColumnName));
             newColumn = new DataColumn(this.CreateUniqueName());
-            mappingNames.Add(newColumn);
+            columns.Add(newColumn);
             columnStyles.Add(this.CreateNumericStyle(this.radiusField, newColumn.ColumnName));
             newColumn = new DataColumn(this.CreateUniqueName());
-            mappingNames.Add(newColumn);
+            columns.Add(newColumn);
             columnStyles.Add(this.CreateNumericStyle(this.delayField, newColumn.ColumnName));
             newColumn = new DataColumn(this.CreateUniqueName());
-            mappingNames.Add(newColumn);
+            columns.Add(newColumn);
             columnStyles.Add(this.CreateDescriptorStyle(this.actionField, newColumn.ColumnName));
 			this.tableStyle.GridColumnStyles.AddRange((DataGridTextBoxColumn[])columnStyles.ToArray(typeof(DataGridTextBoxColumn)));
-			this.table.Columns.AddRange((DataColumn[])mappingNames.ToArray(typeof(DataColumn)));
+			this.table.Columns.AddRange((DataColumn[])columns.ToArray(typeof(DataColumn)));
         }
         private DataGridNumericTextFieldColumn CreateNumericStyle(TextBoxNumericField currentField, string mappingName)
 		{
@@ -687,7 +687,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			if (this.CanColumnsRemove(count))
 			{
 				int columnIndex = this.tableStyle.GridColumnStyles.Count - 1;
-				for (int removeConunt = 0; removeConunt < count; removeConunt++)
+				for (int removeCount = 0; removeCount < count; removeCount++)
 				{
 					this.RemoveColumn(columnIndex);
 					columnIndex--;
@@ -743,7 +743,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			if (this.CanRowsRemove(count))
 			{
 				int rowIndex = this.table.Rows.Count - 1;
-				for (int removeConunt=0; removeConunt<count; removeConunt++)
+				for (int removeCount=0; removeCount<count; removeCount++)
 				{
 					this.table.Rows.RemoveAt(rowIndex);
 					rowIndex--;
@@ -780,7 +780,7 @@ namespace Agilent.B1500.GuiModels.Applications
             {
                 this.SetCurrentCell(predictionCell.RowNumber - 1, predictionCell.ColumnNumber);
             }
-			// removal a row.
+			// remove the row.
             int index = this.GetIndexOf(row);
 			this.table.Rows.RemoveAt(index);
             this.onRowChange(this, new GridCollectionChangeEventArgs(CollectionChangeAction.Remove, index));
@@ -833,7 +833,7 @@ namespace Agilent.B1500.GuiModels.Applications
             }
         }
         #endregion
-private void SelectCell()
+        private void SelectCell()
         {
             this.SetCurrentFieldBounds(this.dataGrid.GetCurrentCellBounds());
             this.currentCell = this.dataGrid.CurrentCell;
@@ -1057,8 +1057,7 @@ private void SelectCell()
 			{
 				return false;
 			}
-			bool canAdd = this.CanRowAdd(1);
-			return (canAdd && selectStart == this.GetEndSelectionOfRow());
+			return (this.CanRowAdd(1) && selectStart == this.GetEndSelectionOfRow());
 		}
 		private bool CanColumnAdd(int additionalColumnCount)
 		{
@@ -1267,8 +1266,8 @@ private void SelectCell()
             }
             //
             // selected rows
-            int selectColumnStart = this.GetFirstSelectionOfRow();
-            if (selectColumnStart >= 0)
+            int selectRowStart = this.GetFirstSelectionOfRow();
+            if (selectRowStart >= 0)
             {
                 int changeAmount = 0;
                 for (int rowIndex = 0; rowIndex < predictionCell.RowNumber; rowIndex++)
@@ -1285,7 +1284,7 @@ private void SelectCell()
         private void AdjustCurrentField()
         {
             //
-            // It checks that first clipping position it is in range or not.
+            // Check whether the current cell lies in the visible range.
             if (this.dataGrid.RowHeaderWidth <= this.dataGrid.GetCellBounds(this.dataGrid.CurrentCell.RowNumber, this.dataGrid.CurrentCell.ColumnNumber).X)
             {
                 if (this.dataGrid.CurrentCell.RowNumber >= this.GetFirstVisibleRow())
@@ -1301,7 +1300,7 @@ private void SelectCell()
                 }
             }
             //
-            //  Hide the text lock position.
+            // Move the field out of sight.
             this.SetCurrentFieldLocation(); 
         }
         private int GetFirstVisibleRow()
@@ -1400,7 +1399,7 @@ private void SelectCell()
 				graphics, 
 				fillBounds, 
 				System.Drawing.SystemColors.ControlLightLight);
-			// Draw deep-rooted line.
+			// Draw shade line.
 			this.DrawShadeSideLine(
 				graphics, 
 				fillBounds, 
@@ -1420,7 +1419,7 @@ private void SelectCell()
 				graphics, 
 				fillBounds, 
 				System.Drawing.SystemColors.ControlLightLight);
-			// Draw deep-rooted line.
+			// Draw shade line.
 			this.DrawShadeSideLine(
 				graphics, 
 				fillBounds, 
@@ -1440,7 +1439,7 @@ private void SelectCell()
 				graphics, 
 				fillBounds, 
 				System.Drawing.SystemColors.ControlDarkDark);
-			// Draw deep-rooted line.
+			// Draw shade line.
 			this.DrawShadeSideLine(
 				graphics, 
 				fillBounds, 
@@ -1461,7 +1460,7 @@ private void SelectCell()
 				graphics, 
 				fillBounds, 
 				System.Drawing.SystemColors.ControlLightLight);
-			// Draw deep-rooted line.
+			// Draw shade line.
 			this.DrawShadeSideLine(
 				graphics, 
 				fillBounds, 
@@ -1482,7 +1481,7 @@ private void SelectCell()
 				graphics, 
 				fillBounds, 
 				System.Drawing.SystemColors.ControlDarkDark);
-			// Draw deep-rooted line.
+			// Draw shade line.
 			this.DrawShadeSideLine(
 				graphics, 
 				fillBounds, 
@@ -1512,8 +1511,8 @@ private void SelectCell()
         private void DrawRowHeaderName(System.Drawing.Graphics graphics, Rectangle drawBounds, int rowIndex)
         {
             string tagHeader = this.IsCreatableRow(rowIndex) ? ThermoTriggerGrid.lineCreatorSymbol : (rowIndex + 1).ToString();
-            int view = this.dataGrid.RowHeaderWidth - graphics.MeasureString(tagHeader, this.dataGrid.HeaderFont).ToSize().Width;
-            drawBounds.X = drawBounds.Width > view ? view : drawBounds.X;
+            int rightAlignedX = this.dataGrid.RowHeaderWidth - graphics.MeasureString(tagHeader, this.dataGrid.HeaderFont).ToSize().Width;
+            drawBounds.X = drawBounds.Width > rightAlignedX ? rightAlignedX : drawBounds.X;
             graphics.DrawString(tagHeader, this.dataGrid.HeaderFont, new SolidBrush(this.dataGrid.ForeColor), drawBounds);
 
         }
@@ -1537,11 +1536,11 @@ private void SelectCell()
         #endregion
         #endregion
 		#region Global events
-        private void TextNumericGrid_Load(object sender, EventArgs args)
+        private void ThermoTriggerGrid_Load(object sender, EventArgs args)
         {
             this.SetCurrentFieldBounds(this.dataGrid.GetCurrentCellBounds());
         }
-		private void TextNumericGrid_VisibleChanged(object sender, EventArgs e)
+		private void ThermoTriggerGrid_VisibleChanged(object sender, EventArgs e)
 		{
 			if(this.Visible)
 			{
@@ -1562,8 +1561,8 @@ private void SelectCell()
 			this.onCurrentCellChanging(this, args);
 			if (!args.Cancel)
 			{
-				// It changes preceding option for column header.
-				// It cancels the option for time and column header appearance.
+				// Cancel the earlier selection of columns and rows
+				// and update the column header appearance.
 				this.UnSelectColumns();
 				this.UpdateColumnHeader();
 				this.UnSelectRows();
@@ -1841,55 +1840,55 @@ private void SelectCell()
         /// </summary>
         public class GridConstraint : IGridConstraint
 		{
-			private Dimension dimension1;
-			private Dimension dimension2;
+			private Dimension rowDimension;
+			private Dimension columnDimension;
 			public GridConstraint()
 			{
-                this.dimension1 = new Dimension();
-				this.dimension2 = new Dimension();
+                this.rowDimension = new Dimension();
+				this.columnDimension = new Dimension();
 			}
 			public int RowMinValue
 			{
 				get
 				{
-					return this.dimension1.Min;
+					return this.rowDimension.Min;
 				}
 				set
 				{
-					this.dimension1.Min = value;
+					this.rowDimension.Min = value;
 				}
 			}
 			public int RowMaxValue
 			{
 				get
 				{
-					return this.dimension1.Max;
+					return this.rowDimension.Max;
 				}
 				set
 				{
-					this.dimension1.Max = value;
+					this.rowDimension.Max = value;
 				}
 			}
 			public int ColumnMinValue
 			{
 				get
 				{
-					return this.dimension2.Min;
+					return this.columnDimension.Min;
 				}
 				set
 				{
-					this.dimension2.Min = value;
+					this.columnDimension.Min = value;
 				}
 			}
 			public int ColumnMaxValue
 			{
 				get
 				{
-					return this.dimension2.Max;
+					return this.columnDimension.Max;
 				}
 				set
 				{
-					this.dimension2.Max = value;
+					this.columnDimension.Max = value;
 				}
 			}
 		}
