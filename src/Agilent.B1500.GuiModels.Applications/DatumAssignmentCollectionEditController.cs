@@ -83,9 +83,9 @@ namespace Agilent.B1500.GuiModels.Applications
             {
                 for (; i < this.assignments.Count; i++)
                 {
-                    int ia = editors.Add(new DatumAssignmentProxy(this.assignments[i]));
-                    editors[ia].SetItemizer(itemizer);
-                    editors[ia].SetMessenger(messenger);
+                    int index = editors.Add(new DatumAssignmentProxy(this.assignments[i]));
+                    editors[index].SetItemizer(itemizer);
+                    editors[index].SetMessenger(messenger);
                 }
             }
             else
@@ -113,11 +113,11 @@ namespace Agilent.B1500.GuiModels.Applications
 
         private void DeleteItem(object sender, ParamEditEventArgs e)
         {
-            int[] indice = editors.SelectedIndices;
+            int[] indices = editors.SelectedIndices;
 
-            if (indice.Length < 1) return;
+            if (indices.Length < 1) return;
 
-            int index = indice[0];
+            int index = indices[0];
 
             if (index > 0) editors[index - 1].Focus();
             if (index == 0 && editors.Count > 1) editors[index + 1].Focus();
@@ -131,20 +131,20 @@ namespace Agilent.B1500.GuiModels.Applications
 
         private void SortItem(object sender, ParamEditSortEventArgs e)
         {
-            int[] indice = editors.SelectedIndices;
+            int[] indices = editors.SelectedIndices;
 
-            if (indice.Length < 1) return;
+            if (indices.Length < 1) return;
 
-            int index = indice[0];
+            int index = indices[0];
 
-            if (e.Direction == 1 && index > 0)
+            if (e.Direction == ParamEditSortEventArgs.SortDirection.Up && index > 0)
             {
                 assignments.Move(assignments[index], -1);
                 editors.MoveTo(index, index - 1);
 
                 UpdateCollectionOperabilities(index - 1);
             }
-            else if (e.Direction == 2 && index < editors.Count - 1)
+            else if (e.Direction == ParamEditSortEventArgs.SortDirection.Down && index < editors.Count - 1)
             {
                 assignments.Move(assignments[index], +1);
                 editors.MoveTo(index, index + 1);

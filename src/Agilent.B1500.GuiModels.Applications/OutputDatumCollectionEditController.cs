@@ -96,11 +96,11 @@ namespace Agilent.B1500.GuiModels.Applications
 
 		private void DeleteItem(object sender, ParamEditEventArgs e)
 		{
-			int[] indice = editors.SelectedIndices;
+			int[] indices = editors.SelectedIndices;
 
-			if (indice.Length < 1) return;
+			if (indices.Length < 1) return;
 
-			int index = indice[0];
+			int index = indices[0];
 
 			if (index > 0) editors[index - 1].Focus();
 			if (index == 0 && editors.Count > 1) editors[index + 1].Focus();
@@ -114,11 +114,11 @@ namespace Agilent.B1500.GuiModels.Applications
 
 		private void SortItem(object sender, ParamEditSortEventArgs e)
 		{
-			int[] indice = editors.SelectedIndices;
+			int[] indices = editors.SelectedIndices;
 
-			if (indice.Length < 1) return;
+			if (indices.Length < 1) return;
 
-			int index = indice[0];
+			int index = indices[0];
 			int offset = (e.Direction == ParamEditSortEventArgs.SortDirection.Up) ? -1 : +1;
 
 			if (index + offset < 0 || index + offset >= editors.Count) return;
