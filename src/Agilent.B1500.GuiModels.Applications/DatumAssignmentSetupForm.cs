@@ -90,7 +90,7 @@ namespace Agilent.B1500.GuiModels.Applications
 
 		public IDatumAssignmentsEditCoordinatorUI ExternalVarSetupUI
 		{
-			get	{ return (IDatumAssignmentsEditCoordinatorUI)datumAssignmentCollectionEditPane; }
+			get	{ return datumAssignmentCollectionEditPane; }
 		}
 	}
 }

@@ -160,14 +160,14 @@ namespace Agilent.B1500.GuiModels.Applications
 		#region IInputParamEditorUItoobtĊ{ATvpeteBu
 		public void SetItemizer(IItemizer argItemizer)
 		{
-			((ITextFieldCoordinator)comboBox_Name.Coordinator).Itemizer = argItemizer;
+			comboBox_Name.Coordinator.Itemizer = argItemizer;
 		}
 		#endregion
 
 		#region IInputParamEditorUItoobtĊ{ATvpeteBu
 		public void SetMessenger(IMessenger argMessenger)
 		{
-			((ITextFieldCoordinator)comboBox_Name.Coordinator).Messenger = argMessenger;
+			comboBox_Name.Coordinator.Messenger = argMessenger;
 		}
 		#endregion
 

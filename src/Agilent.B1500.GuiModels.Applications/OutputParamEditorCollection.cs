@@ -139,7 +139,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		{
 			for(int i=0; i<Count; i++)
 			{
-				((IParamEditorUIManipulator)this[i]).Selected = (i != index) ? false : true;
+				this[i].Selected = i == index;
 			}
 		}
 
@@ -161,7 +161,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			foreach(OutputParamEditor outeditor in this.Controls)
 			{
 				
-				if(((object)outeditor).Equals(sender))
+				if(outeditor.Equals(sender))
 				{
 					outeditor.Selected = true;
 				}
