@@ -38,14 +38,14 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 
-		private ParamEditEventHandler ItemClickedDelegate_Field;
+		private ParamEditEventHandler itemClicked;
 		
 		
 		public DatumAssignmentEditorCollection()
 		{
 			InitializeComponent();
 
-			ItemClickedDelegate_Field = new ParamEditEventHandler(Fallback);
+			itemClicked = new ParamEditEventHandler(Fallback);
 		}
 		
 
@@ -73,14 +73,14 @@ namespace Agilent.B1500.GuiModels.Applications
 		#region Private methods
 		public event ParamEditEventHandler Item_Clicked
 		{
-			add { ItemClickedDelegate_Field += value; }
-			remove { ItemClickedDelegate_Field -= value; }
+			add { itemClicked += value; }
+			remove { itemClicked -= value; }
 		}
 		
 
 		protected void OnItemClicked(ParamEditEventArgs e)
 		{
-			ItemClickedDelegate_Field(this, e);
+			itemClicked(this, e);
 		}
 
 		private void HandleItemClicked(object sender, ParamEditEventArgs e)

@@ -10,24 +10,24 @@ namespace Agilent.B1500.GuiModels.Applications
     {
         private DatumAssignmentSetupForm form;
         private DatumAssignmentCollectionEditController datumAssignController;
-        private Eods abs;
+        private Eods definition;
 
-        public DatumAssignmentSetupFormEditor(Eods abs, Form owner) : base(abs)
+        public DatumAssignmentSetupFormEditor(Eods definition, Form owner) : base(definition)
         {
-            if (abs == null || owner == null) throw new ArgumentNullException();
+            if (definition == null || owner == null) throw new ArgumentNullException();
 
-            this.abs = abs;
+            this.definition = definition;
 
             form = new DatumAssignmentSetupForm();
             form.Owner = owner;
 
-            datumAssignController = new DatumAssignmentCollectionEditController(abs.Assignments, form.ExternalVarSetupUI);
+            datumAssignController = new DatumAssignmentCollectionEditController(definition.Assignments, form.ExternalVarSetupUI);
         }
 
-        public void Refresh(Eods abs)
+        public void Refresh(Eods definition)
         {
-            RenewAutoRef(this.abs = abs);
-            datumAssignController.Synchronize(abs.Assignments);
+            RenewAutoRef(this.definition = definition);
+            datumAssignController.Synchronize(definition.Assignments);
         }
 
         public void ShowForm()
