@@ -108,13 +108,13 @@ namespace Agilent.B1500.GuiModels.Applications
 			selection.Click += new EventHandler(HandleSelectionClicked);
 		}		
 
-		#region Overriden methods
+		#region Overridden methods
 		public override bool Selected
 		{
 			get { return selection.Checked; }
 			set { selection.Checked = value; }
 		}
-		#endregion Overriden methods
+		#endregion Overridden methods
 
 		#region Interfaces
 		public void SetProxy(DatumAssignmentProxy proxy)

@@ -17,7 +17,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		private System.ComponentModel.IContainer components = null;
 		protected OutputParamEditorCollection editors;
 		private System.Windows.Forms.Label label_NoEntry;
-		#region 繼承N
+		#region Disposal and designer code
 
 		protected override void Dispose( bool disposing )
 		{
@@ -126,7 +126,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			}
 		}
 
-		#region OhistG
+		#region Fields
 		private MenuStateList stateList = new MenuStateList();
 
 		private MenuStateList.UserAccountState	userAccountState;
@@ -134,25 +134,25 @@ namespace Agilent.B1500.GuiModels.Applications
 		private event EditMenuChangeRequestEventHandler editMenuChangeRequest;
 		#endregion
 
-		#region \
+		#region Constructor
 		public OutputParamCollectionEditPane()
 		{
-			#region Designer obodC
+			#region Designer support
 			InitializeComponent();
 			#endregion
 
-			#region \sO_
+			#region Editors added and removed
 			this.editors.ControlAdded += new ControlEventHandler(this.editors_EditorAdded);
 			this.editors.ControlRemoved += new ControlEventHandler(this.editors_EditorRemoved);
 			#endregion
 
-			#region HistoySystem d
+			#region Edit menu requests of the editors
 			editors.EditMenuChangeRequest += new EditMenuChangeRequestEventHandler(editors_EditMenuChangeRequest);
 			#endregion
 		}
 		#endregion
 
-		#region IPCInputParamCoordinatorUItoobtĊ{ATvpeteBu
+		#region Edit menu change request event
 		public event EditMenuChangeRequestEventHandler EditMenuChangeRequest
 		{
 			add
@@ -166,7 +166,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 
-		#region Interface[temis-jjC
+		#region Edit menu state
 		public void SetEditMenu(MenuStateList.UserAccountState userState)
 		{
 			userAccountState = userState;
@@ -186,7 +186,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 
-		#region リBiナト田楚氾
+		#region Event handlers
 
 		private void editors_EditorAdded(object sender, System.Windows.Forms.ControlEventArgs e)
 		{
@@ -224,7 +224,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			changeMenu(list, menu);
 		}
 
-		#region GotFocus sBe olBLbNeIxg
+		#region GotFocus of the buttons
 		private void button_Enter(object sender, System.EventArgs e)
 		{
 			if(userAccountState == MenuStateList.UserAccountState.Operator)
@@ -238,14 +238,14 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion 
 
-		#region LostFocus sBe olBLbNeIxg
+		#region LostFocus of the buttons
 		private void button_Leave(object sender, System.EventArgs e)
 		{
 			changeMenu(stateList.MenuEditInitState, this);
 		}
 		#endregion 
 
-		#region MenuvusTOU̕styatz
+		#region Edit menu change request
 		private void changeMenu(int[] list, IEditMenu menu)
 		{
 			if(editMenuChangeRequest != null)
@@ -255,7 +255,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 
-		#region IEditMenu （nh
+		#region IEditMenu implementation
 		public void Cut()
 		{
 			//nothing. 

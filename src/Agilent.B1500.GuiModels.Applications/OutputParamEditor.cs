@@ -18,7 +18,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		private System.ComponentModel.IContainer components = null;
 		private RadioButton radioButton_Selected;
 		private ComboBoxDescriptorField comboBox_Name;
-		#region OhistG
+		#region Fields
 		private MenuStateList stateList = new MenuStateList();
 		private MenuStateList.UserAccountState	userAccountState;
 		private IScalarOutputParamProxy proxy;
@@ -39,7 +39,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			base.Dispose( disposing );
 		}
 
-		#region Œ䒠U伕擉・C 
+		#region Component Designer generated code
 		private void InitializeComponent()
 		{
 			this.radioButton_Selected = new System.Windows.Forms.RadioButton();
@@ -84,7 +84,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 	
-		#region 
+		#region Constructor
 		public OutputParamEditor()
 		{
 			proxy = null;
@@ -97,7 +97,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 		
-		#region IOutputParamEditorUIoobth
+		#region IOutputParamEditorUIManipulator members
 		override public bool Selected
 		{
 			get
@@ -121,9 +121,9 @@ namespace Agilent.B1500.GuiModels.Applications
 				comboBox_Name.Text = value;
 			}
 		}
-		#endregion]
+		#endregion
 
-		#region Ihistһܰ
+		#region Edit menu state
 		public void SetEditMenu(MenuStateList.UserAccountState userState)
 		{
 			userAccountState = userState;
@@ -146,7 +146,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 
-		#region IOutputParamEditorUIManipulatorobth
+		#region IOutputParamEditorUI members
 		public void Assign(IScalarOutputParamProxy proxy)
 		{
 			if (this.proxy != null && ! object.ReferenceEquals(this.proxy, proxy)) this.proxy.Dispose();
@@ -157,21 +157,21 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 
-		#region IInputParamEditorUItoobtĊ{ATvpeteBu
+		#region IItemizing members
 		public void SetItemizer(IItemizer argItemizer)
 		{
 			comboBox_Name.Coordinator.Itemizer = argItemizer;
 		}
 		#endregion
 
-		#region IInputParamEditorUItoobtĊ{ATvpeteBu
+		#region IMessaging members
 		public void SetMessenger(IMessenger argMessenger)
 		{
 			comboBox_Name.Coordinator.Messenger = argMessenger;
 		}
 		#endregion
 
-		#region IOutputParamEditorUIoobth
+		#region Edit menu change request event
 		public event EditMenuChangeRequestEventHandler EditMenuChangeRequest
 		{
 			add
@@ -185,7 +185,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion 
 
-		#region GotFocus sBe olBLbNeIxg
+		#region Item clicked
 		private void radioButton_Selected_Click(object sender, System.EventArgs e)
 		{
 			this.OnItemClicked(new ParamEditEventArgs(this));
@@ -196,7 +196,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			this.OnItemClicked(new ParamEditEventArgs(this));
 		}
 		#endregion
-		#region btgL {
+		#region Focus events
 		private void comboBox_Name_Enter(object sender, System.EventArgs e)
 		{
 

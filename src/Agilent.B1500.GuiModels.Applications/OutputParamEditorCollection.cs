@@ -12,14 +12,14 @@ namespace Agilent.B1500.GuiModels.Applications
 	public class OutputParamEditorCollection : ParamEditorCollection, IOutputParamEditorCollectionUI
 	{
 		private System.ComponentModel.IContainer components = null;
-		#region OhistG
+		#region Fields
 		private MenuStateList.UserAccountState	userAccountState;
 
 		private event EditMenuChangeRequestEventHandler editMenuChangeRequest;
 
 		#endregion
 
-		#region BO
+		#region Disposal
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )
@@ -31,7 +31,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 
-		#region Œ䒠U伕擉・C 
+		#region Component Designer generated code
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
@@ -44,7 +44,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 
-		#region IOutputParamEditorUIEventtiohth
+		#region IOutputParamEditorUIEvent members
 
 		public event ParamEditEventHandler Item_Clicked;
 
@@ -69,7 +69,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			InitializeComponent();
 		}
 
-		#region IOutputParamEditorCollectionUIoobth
+		#region IOutputParamEditorCollectionUI members
 
 		public override int AddEditor(ParamProxy argProxy)
 		{
@@ -108,7 +108,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 
-		#region Interface[temis-jjC
+		#region Edit menu state
 		public void SetEditMenu(MenuStateList.UserAccountState userState)
 		{
 			userAccountState = userState;
@@ -121,7 +121,7 @@ namespace Agilent.B1500.GuiModels.Applications
 		}
 		#endregion
 
-		#region リBiナト田楚氾
+		#region Event handlers
 
 		private void newEditor_EditMenuChangeRequest(int[] list, IEditMenu menu)
 		{
@@ -155,7 +155,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			base.OnResize(e);
 		}
 		#endregion
-		#region lIvFtECotvRgp
+		#region Item clicked
 		private void editor_Item_Clicked(object sender, ParamEditEventArgs target)
 		{
 			foreach(OutputParamEditor outeditor in this.Controls)
