@@ -4,7 +4,7 @@ using Agilent.B1500.Test.Methods;
 namespace Agilent.B1500.GuiModels.Applications
 {
     /// <summary>
-    /// Proxy of a scalar output parameter
+    /// Scalar Output Paramiterizer 의 Proxy
     /// </summary>
     public interface IScalarOutputParamProxy : IDisposable
     {

@@ -53,8 +53,8 @@ namespace Agilent.B1500.GuiModels.Applications
 
         }
         #endregion
-        #region IVIWListDisplayParamEditorCollectionUI implementation
-        #region IVIWListDisplayParamEditorCollectionUIManipulator implementation
+        #region IListDisplayParamEditorCollectionUI implementation
+        #region IListDisplayParamEditorCollectionUIManipulator implementation
 
         public override int AddEditor(ParamProxy argProxy)
         {
@@ -77,10 +77,10 @@ namespace Agilent.B1500.GuiModels.Applications
             Controls.Add(newEditorUI);
             return newEditorUI.Index;
         }
-        #endregion IVIWParamEditorCollectionUIManipulator implementation
+        #endregion IParamEditorCollectionUIManipulator implementation
 
         public event EditMenuChangeRequestEventHandler EditMenuChangeRequest;
-        #endregion IVIWParamEditorCollectionUI implementation
+        #endregion IParamEditorCollectionUI implementation
 
         #region helper methods
         private MenuStateList.UserAccountState userAccountState;
