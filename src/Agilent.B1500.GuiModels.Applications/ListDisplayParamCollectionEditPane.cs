@@ -46,6 +46,7 @@ namespace Agilent.B1500.GuiModels.Applications
                 {
                     components.Dispose();
                 }
+                label_NoEntry.Dispose();
             }
             base.Dispose(disposing);
         }

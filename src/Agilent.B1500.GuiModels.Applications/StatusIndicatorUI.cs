@@ -243,7 +243,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			this.readOnlyStatusPanel.Applied = false;
 			this.readOnlyStatusPanel.AutoSize = System.Windows.Forms.StatusBarPanelAutoSize.Contents;
 			this.readOnlyStatusPanel.Icon = ((System.Drawing.Icon)(resources.GetObject("readOnlyStatusPanel.Icon")));
-			this.readOnlyStatusPanel.Name = "standbyStatusPanel";
+			this.readOnlyStatusPanel.Name = "readOnlyStatusPanel";
 			this.readOnlyStatusPanel.ReadOnlyOffIcon = null;
 			this.readOnlyStatusPanel.ReadOnlyOnIcon = null;
 			this.readOnlyStatusPanel.Text = "Read Only OFF";
@@ -405,20 +405,24 @@ namespace Agilent.B1500.GuiModels.Applications
 
 			private void DrawIcon(Icon icon, Rectangle drawBounds, int locX, Graphics graphics, Color transparentColor) {
 				Rectangle iconBounds = new Rectangle(new Point(locX, (drawBounds.Y + drawBounds.Height - icon.Size.Height) / 2 + topMargin), icon.Size);
-				System.Drawing.Imaging.ImageAttributes imgAttr = new System.Drawing.Imaging.ImageAttributes();
-				imgAttr.SetColorKey(transparentColor, transparentColor, System.Drawing.Imaging.ColorAdjustType.Bitmap);
-				graphics.DrawImage(icon.ToBitmap(), iconBounds, 0, 0, icon.Width, icon.Height, System.Drawing.GraphicsUnit.Pixel, imgAttr);
+				using(System.Drawing.Imaging.ImageAttributes imgAttr = new System.Drawing.Imaging.ImageAttributes())
+				using(Bitmap iconBitmap = icon.ToBitmap()) {
+					imgAttr.SetColorKey(transparentColor, transparentColor, System.Drawing.Imaging.ColorAdjustType.Bitmap);
+					graphics.DrawImage(iconBitmap, iconBounds, 0, 0, icon.Width, icon.Height, System.Drawing.GraphicsUnit.Pixel, imgAttr);
+				}
 			}
 
 			private void DrawString(string text, Rectangle drawBounds, int locX, Graphics graphics, Font font, Color foreColor) {
-				graphics.DrawString(text, font,
-					new SolidBrush(foreColor), locX, (drawBounds.Y + drawBounds.Height - font.Height) / 2 + topMargin);
+				using(SolidBrush brush = new SolidBrush(foreColor)) {
+					graphics.DrawString(text, font,
+						brush, locX, (drawBounds.Y + drawBounds.Height - font.Height) / 2 + topMargin);
+				}
 			}
 
 			private int CalcLocationX(StatusBarPanel target, Rectangle drawBounds, Font font, Graphics graphics) {
 				switch(target.Alignment) {
 					case HorizontalAlignment.Left: return target.Icon == null ? drawBounds.X : drawBounds.X + horizonMargin;
-					case HorizontalAlignment.Center: return (drawBounds.X + drawBounds.Width - this.CalcOutputWidth(target, font, graphics)) / 2;
+					case HorizontalAlignment.Center: return drawBounds.X + (drawBounds.Width - this.CalcOutputWidth(target, font, graphics)) / 2;
 					case HorizontalAlignment.Right: return drawBounds.X + drawBounds.Width - this.CalcOutputWidth(target, font, graphics);
 					default: return drawBounds.X + horizonMargin;
 				}

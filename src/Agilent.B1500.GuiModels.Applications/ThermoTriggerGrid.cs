@@ -1780,7 +1780,6 @@ namespace Agilent.B1500.GuiModels.Applications
                 {
                     this.onRowDown(this, rowIndex);
                     this.SetCurrentCell(rowIndex + 1, 0);
-                    this.onCurrentCellChanged(this, EventArgs.Empty);
                     this.dataGrid.UnSelect(rowIndex);
                     this.dataGrid.Select(rowIndex + 1);
                     break;

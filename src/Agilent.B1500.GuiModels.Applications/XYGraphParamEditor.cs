@@ -391,6 +391,7 @@ namespace Agilent.B1500.GuiModels.Applications
             }
         }
         private event ParamEditEventHandler autoScaleCheckedChanged;
+        private ParamEditEventHandler autoScaleHandler;
     #endregion IParamEditorUIEvent members
 
     #region internally used Event's for the Interface's { NameValueChanged, GroupValueChanged, ScaleValueChanged, MinValueChanged, MaxValueChanged, AutoScaleCheckedChanged }
@@ -457,6 +458,7 @@ namespace Agilent.B1500.GuiModels.Applications
                 {
                     this.proxy.Dispose();
                 }
+                autoScaleCheckedChanged -= this.autoScaleHandler;
                 if ((this.proxy = proxy) != null)
                 {
                     this.comboBox_Name.Coordinator.Proxy = this.proxy.NameProxy;
@@ -465,7 +467,7 @@ namespace Agilent.B1500.GuiModels.Applications
                     this.textBox_Min.Coordinator.Proxy = this.proxy.MinProxy;
                     this.textBox_Max.Coordinator.Proxy = this.proxy.MaxProxy;
 
-                    autoScaleCheckedChanged += delegate(Object sender, ParamEditEventArgs e) {
+                    autoScaleCheckedChanged += this.autoScaleHandler = delegate(Object sender, ParamEditEventArgs e) {
                         XYGraphParamEditor editor = sender as XYGraphParamEditor;
                         if (editor != null)
                         {
@@ -525,7 +527,7 @@ namespace Agilent.B1500.GuiModels.Applications
                 {
                     throw new ArgumentNullException();
                 }
-                if (this.panel_Group.Name.Equals(source.panel_Group.Name))
+                if (this.GroupName.Equals(source.GroupName))
                 {
                     IDescriptorProxyManip scaleTypeProxy = this.comboBox_Scale.Coordinator.Proxy as IDescriptorProxyManip;
                     if (scaleTypeProxy != null)
